@@ -21,6 +21,7 @@ namespace Dorrinex.EnterpriseManager.Plugin.LicenseMgmt
         /// row edited twice is written once.
         /// </summary>
         private SortedSet<int> _changedIndizes;
+        private bool _reverting;
 
 
         public PluginLicenseMgmtCtrl()
@@ -63,7 +64,8 @@ namespace Dorrinex.EnterpriseManager.Plugin.LicenseMgmt
 
                 if (result == DialogResult.Yes)
                 {
-                    this._bo.StoreLicenseData(this._bindingList, this._changedIndizes);
+                    if (this._bo.StoreLicenseData(this._bindingList, this._changedIndizes) != 0)
+                        return false;
                 }
                 else if (result == DialogResult.Cancel)
                     return false;
@@ -100,6 +102,8 @@ namespace Dorrinex.EnterpriseManager.Plugin.LicenseMgmt
                             return;
                         }
                         this.gridControl1.DataSource = this._bindingList;
+                        this._changedIndizes.Clear();
+                        this._valuesChanged = this.btnStore.Enabled = false;
                     }
                 }
             }
@@ -108,7 +112,7 @@ namespace Dorrinex.EnterpriseManager.Plugin.LicenseMgmt
         private void gridView1_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             var view = sender as GridView;
-            if (view != null)
+            if (view != null && !this._reverting)
             {
                 view.GetRow(e.RowHandle);
                 // Converts the view's row handle to the list index, which stays stable when the
@@ -127,7 +131,9 @@ namespace Dorrinex.EnterpriseManager.Plugin.LicenseMgmt
                         if (value < 0 || value > 1)
                         {
                             XtraMessageBox.Show("Es sind nur Werte zwischen 0 und 1 zulässig.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            this._reverting = true;
                             view.SetRowCellValue(e.RowHandle, e.Column, e.OldValue);
+                            this._reverting = false;
                             return;
                         }
 
@@ -137,7 +143,9 @@ namespace Dorrinex.EnterpriseManager.Plugin.LicenseMgmt
                         if (value < 0 || value > 3)
                         {
                             XtraMessageBox.Show("Es sind nur Werte zwischen 0 und 3 zulässig.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            this._reverting = true;
                             view.SetRowCellValue(e.RowHandle, e.Column, e.OldValue);
+                            this._reverting = false;
                             return;
                         }
 
@@ -154,6 +162,8 @@ namespace Dorrinex.EnterpriseManager.Plugin.LicenseMgmt
         private void btnStore_Click(object sender, EventArgs e)
         {
             var ok = this._bo.StoreLicenseData(this._bindingList, this._changedIndizes);
+            if (ok == 0)
+                this._changedIndizes.Clear();
             // After a failed save the button stays enabled and the close prompt still asks, so the
             // user can retry.
             this._valuesChanged = ok != 0;

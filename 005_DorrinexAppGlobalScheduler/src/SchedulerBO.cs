@@ -210,8 +210,9 @@ namespace Dorrinex.App.Global.Scheduler
             _locked = _schedulerService.Lock(_clientId);
             if (_locked)
             {
-                // Start timer that tells the server that we're still alive.
-                _aliveTimer = new Timer(AliveTimer_Tick, null, 0, AliveTimerInterval);
+                // Start timer that tells the server that we're still alive. Lock itself counts as
+                // the first sign of life, so the first tick follows one interval later.
+                _aliveTimer = new Timer(AliveTimer_Tick, null, AliveTimerInterval, AliveTimerInterval);
             }
             return this._locked;
         }

@@ -396,6 +396,12 @@ namespace Dorrinex.App.Global.Scheduler
             }
         }
 
+        private void repositoryItemPopupContainerEdit1_QueryResultValue(object sender, QueryResultValueEventArgs e)
+        {
+            // The week days checked in the popup are its result.
+            e.Value = weekDaysCheckEdit1.WeekDays;
+        }
+
         private void repositoryItemPopupContainerEdit1_QueryDisplayText(object sender, QueryDisplayTextEventArgs e)
         {
             // Days is a DayValues flag value. Null or 0 (no day chosen) displays as empty text.
@@ -439,7 +445,7 @@ namespace Dorrinex.App.Global.Scheduler
 
             if (msg.Msg == (int)WM.KEYDOWN)
             {
-                Static.Trace.TraceEvent(TraceEventType.Verbose, (int)Events.Debug, "SchedulerControl::ProcessKeyPreview WM_KEYDOWN: {0}", msg.WParam);
+                Static.Trace.TraceEvent(TraceEventType.Verbose, (int)Dorrinex.Framework.Base.Events.Debug, "SchedulerControl::ProcessKeyPreview WM_KEYDOWN: {0}", msg.WParam);
                 // F5 is caught here and consumed by returning true, so it is not processed again
                 // further down.
                 if ((int)msg.WParam == (int)VirtualKeys.F5)
@@ -677,7 +683,7 @@ namespace Dorrinex.App.Global.Scheduler
 
                                 // Values that Find already locates in the list are not added a
                                 // second time.
-                                if (_propertyBindingList.Find(null, item) == -1)
+                                if (((IBindingList)_propertyBindingList).Find(null, item) == -1)
                                 {
                                     _propertyBindingList.Add(value);
                                 }
@@ -996,7 +1002,7 @@ namespace Dorrinex.App.Global.Scheduler
 
             var saveAndClose = (parentSaveMode == SaveMode.SaveAndClose);
 
-            Static.Trace.TraceEvent(TraceEventType.Information, (int)Events.Debug, "CanClose");
+            Static.Trace.TraceEvent(TraceEventType.Information, (int)Dorrinex.Framework.Base.Events.Debug, "CanClose");
 
 
             // Only RequestSave with the lock held asks the user. Yes saves, No closes without

@@ -11,8 +11,46 @@ namespace Dorrinex.Tests
     /// </summary>
     static class TestHost
     {
-        static void Main()
+        /// <summary>
+        /// Without arguments: nothing (the entry assembly only). With a type and a method name: runs
+        /// that test scenario as a program of its own; exit code 0 when it passed.
+        /// </summary>
+        static int Main(string[] args)
         {
+            if (args.Length < 2)
+                return 0;
+            try
+            {
+                Type type = typeof(TestHost).Assembly.GetType(args[0], true);
+                type.GetMethod(args[1]).Invoke(null, args.Skip(2).ToArray());
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine((exception.InnerException ?? exception).ToString());
+                return 1;
+            }
+        }
+
+        /// <summary>
+        /// Runs a public static scenario method in a process of its own, as a program runs it: the
+        /// WinForms and WCF parts of the suite then run on a program's main thread, outside the
+        /// test runner. Fails with the scenario's output when it fails.
+        /// </summary>
+        public static void InOwnProcess(Type type, string method, params string[] arguments)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("mono", string.Join(" ", new[] { typeof(TestHost).Assembly.Location, type.FullName, method }
+                .Concat(arguments).Select(a => "\"" + a + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Xunit.Assert.True(process.ExitCode == 0, output);
+            }
         }
 
         public static string Folder
@@ -23,6 +61,34 @@ namespace Dorrinex.Tests
                     AppDomain.CurrentDomain.ExecuteAssembly(typeof(TestHost).Assembly.Location);
                 return AppDomain.CurrentDomain.BaseDirectory;
             }
+        }
+
+        /// <summary>
+        /// Runs the action on a thread of its own, as a program's UI thread: with no
+        /// synchronization context of the test runner, whose waits a blocked WCF call would never
+        /// get back from.
+        /// </summary>
+        public static void Ui(Action action)
+        {
+            Exception error = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                try
+                {
+                    action();
+                }
+                catch (Exception exception)
+                {
+                    error = exception;
+                }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            using (System.Threading.ExecutionContext.SuppressFlow())
+                thread.Start();
+            thread.Join();
+            if (error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         public static T Find<T>(Control root) where T : Control
@@ -54,6 +120,8 @@ namespace Dorrinex.Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     Captions.Add(box.Text);
+                    // Mono's message box keeps its text in this field.
+                    Texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
                     box.DialogResult = _answers.Count > 0 ? _answers.Dequeue() : DialogResult.Cancel;
                 }
             };
@@ -61,6 +129,7 @@ namespace Dorrinex.Tests
         }
 
         public List<string> Captions { get; } = new List<string>();
+        public List<string> Texts { get; } = new List<string>();
 
         public void Dispose()
         {

@@ -4,7 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
@@ -31,9 +33,242 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
-    public class SimpleButton : Button
+    public class XtraForm : Form
     {
     }
+
+    public class BaseButton : Button
+    {
+    }
+
+    public class SimpleButton : BaseButton
+    {
+    }
+
+    public class BaseControl : UserControl
+    {
+        private readonly ToolTip _toolTip = new ToolTip();
+        private SuperToolTip _superTip;
+
+        public SuperToolTip SuperTip
+        {
+            get { return _superTip; }
+            set
+            {
+                _superTip = value;
+                foreach (Control control in Controls)
+                    _toolTip.SetToolTip(control, value == null ? null : value.ToString());
+            }
+        }
+    }
+
+    /// <summary>
+    /// A text box; its Properties set casing and password character.
+    /// </summary>
+    public class TextEdit : BaseControl
+    {
+        private readonly TextBox _textBox = new TextBox { Dock = DockStyle.Fill };
+
+        public TextEdit()
+        {
+            Controls.Add(_textBox);
+            Height = _textBox.PreferredHeight;
+            Properties = new RepositoryItemTextEdit();
+            Properties.Changed += (sender, e) =>
+            {
+                _textBox.CharacterCasing = Properties.CharacterCasing;
+                _textBox.PasswordChar = Properties.PasswordChar;
+            };
+        }
+
+        public RepositoryItemTextEdit Properties { get; private set; }
+
+        public override string Text
+        {
+            get { return _textBox.Text; }
+            set { _textBox.Text = value; }
+        }
+    }
+
+    /// <summary>
+    /// The editors the grids open in a cell: a drop-down list of the repository item's choices.
+    /// </summary>
+    public class LookUpEdit : ComboBox
+    {
+        internal LookUpEdit(RepositoryItemLookUpEdit properties)
+        {
+            Properties = properties;
+        }
+
+        public RepositoryItemLookUpEdit Properties { get; private set; }
+    }
+
+    public class ImageComboBoxEdit : ComboBox
+    {
+        internal ImageComboBoxEdit(RepositoryItemImageComboBox properties)
+        {
+            Properties = properties;
+        }
+
+        public RepositoryItemImageComboBox Properties { get; private set; }
+    }
+
+    public class PopupContainerEdit : Control
+    {
+        private readonly Form _popup;
+
+        internal PopupContainerEdit(RepositoryItemPopupContainerEdit properties)
+        {
+            Properties = properties;
+            _popup = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
+        }
+
+        public RepositoryItemPopupContainerEdit Properties { get; private set; }
+
+        /// <summary>
+        /// Shows the popup control under the given screen point until it is closed.
+        /// </summary>
+        internal void ShowPopup(System.Drawing.Point location)
+        {
+            PopupContainerControl control = Properties.PopupControl;
+            control.OwnerEdit = this;
+            control.Dock = DockStyle.Fill;
+            control.Visible = true;
+            _popup.ClientSize = control.Size;
+            _popup.Controls.Add(control);
+            _popup.Location = location;
+            _popup.ShowDialog();
+        }
+
+        public void ClosePopup()
+        {
+            _popup.DialogResult = DialogResult.OK;
+        }
+    }
+
+    /// <summary>
+    /// The content of a popup; hidden until its editor pops it up.
+    /// </summary>
+    public class PopupContainerControl : Panel, ISupportInitialize
+    {
+        public PopupContainerControl()
+        {
+            Visible = false;
+        }
+
+        public PopupContainerEdit OwnerEdit { get; internal set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class SplitGroupPanel : Panel, ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    /// <summary>
+    /// Two panels with a splitter between them, side by side or (Horizontal = false) one above the
+    /// other.
+    /// </summary>
+    public class SplitContainerControl : Panel, ISupportInitialize
+    {
+        private readonly SplitContainer _split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
+        private ToolTipController _toolTipController;
+        private int _splitterPosition;
+
+        public SplitContainerControl()
+        {
+            Panel1 = new SplitGroupPanel { Dock = DockStyle.Fill };
+            Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
+            _split.Panel1.Controls.Add(Panel1);
+            _split.Panel2.Controls.Add(Panel2);
+            Controls.Add(_split);
+        }
+
+        public SplitGroupPanel Panel1 { get; private set; }
+        public SplitGroupPanel Panel2 { get; private set; }
+
+        public bool Horizontal
+        {
+            get { return _split.Orientation == Orientation.Vertical; }
+            set { _split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+        }
+
+        /// <summary>
+        /// The size of the first panel; it keeps it when the control is resized.
+        /// </summary>
+        public int SplitterPosition
+        {
+            get { return _split.SplitterDistance; }
+            set
+            {
+                _splitterPosition = value;
+                OnLayout(new LayoutEventArgs(this, null));
+            }
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            int length = _split.Orientation == Orientation.Vertical ? _split.Width : _split.Height;
+            if (_splitterPosition > 0 && length > _splitterPosition + _split.SplitterWidth)
+            {
+                _split.SplitterDistance = _splitterPosition;
+                _splitterPosition = 0;
+            }
+        }
+
+        public ToolTipController ToolTipController
+        {
+            get { return _toolTipController; }
+            set
+            {
+                _toolTipController = value;
+                value.Serve(this);
+            }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public enum NavigatorButtonType
+    {
+        First,
+        Prev,
+        Next,
+        Last,
+        Append,
+        Remove,
+        Edit,
+        EndEdit,
+        CancelEdit,
+    }
+
+    public class NavigatorButton
+    {
+        internal NavigatorButton(NavigatorButtonType buttonType)
+        {
+            ButtonType = buttonType;
+        }
+
+        public NavigatorButtonType ButtonType { get; private set; }
+    }
+
+    public class NavigatorButtonClickEventArgs : EventArgs
+    {
+        public NavigatorButtonClickEventArgs(NavigatorButton button)
+        {
+            Button = button;
+        }
+
+        public NavigatorButton Button { get; private set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void NavigatorButtonClickEventHandler(object sender, NavigatorButtonClickEventArgs e);
 
     public class LabelControl : Label
     {
@@ -41,24 +276,6 @@ namespace DevExpress.XtraEditors
         {
             AutoSize = true;
         }
-    }
-
-    /// <summary>
-    /// Settings of an editor; the items of a combo box live here.
-    /// </summary>
-    public class RepositoryItemComboBox : ISupportInitialize
-    {
-        internal RepositoryItemComboBox(ComboBox comboBox)
-        {
-            Items = new ComboBoxItemCollection(comboBox);
-            Buttons = new EditorButtonCollection();
-        }
-
-        public ComboBoxItemCollection Items { get; private set; }
-        public EditorButtonCollection Buttons { get; private set; }
-
-        public void BeginInit() { }
-        public void EndInit() { }
     }
 
     public class ComboBoxEdit : ComboBox
@@ -93,6 +310,11 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
+        public EditorButton()
+            : this(ButtonPredefines.Combo)
+        {
+        }
+
         public EditorButton(ButtonPredefines kind)
         {
             Kind = kind;
@@ -104,6 +326,94 @@ namespace DevExpress.XtraEditors.Controls
     public class EditorButtonCollection : List<EditorButton>
     {
     }
+
+    public enum ShowDropDown
+    {
+        SingleClick,
+        DoubleClick,
+        Never,
+    }
+
+    public class ImageComboBoxItem
+    {
+        public ImageComboBoxItem(string description, object value, int imageIndex)
+        {
+            Description = description;
+            Value = value;
+            ImageIndex = imageIndex;
+        }
+
+        public string Description { get; set; }
+        public object Value { get; set; }
+        public int ImageIndex { get; set; }
+
+        public override string ToString()
+        {
+            return Description;
+        }
+    }
+
+    public class ImageComboBoxItemCollection : List<ImageComboBoxItem>
+    {
+    }
+
+    public class LookUpColumnInfo
+    {
+        public LookUpColumnInfo(string fieldName, string caption)
+        {
+            FieldName = fieldName;
+            Caption = caption;
+        }
+
+        public LookUpColumnInfo(string fieldName, string caption, int width, DevExpress.Utils.FormatType formatType, string formatString,
+            bool visible, DevExpress.Utils.HorzAlignment alignment, DevExpress.Data.ColumnSortOrder sortOrder, DevExpress.Utils.DefaultBoolean allowSort)
+            : this(fieldName, caption)
+        {
+        }
+
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+    }
+
+    public class LookUpColumnInfoCollection : List<LookUpColumnInfo>
+    {
+    }
+
+    public class QueryDisplayTextEventArgs : EventArgs
+    {
+        public QueryDisplayTextEventArgs(object editValue, string displayText)
+        {
+            EditValue = editValue;
+            DisplayText = displayText;
+        }
+
+        public object EditValue { get; private set; }
+        public string DisplayText { get; set; }
+    }
+
+    public delegate void QueryDisplayTextEventHandler(object sender, QueryDisplayTextEventArgs e);
+
+    public class QueryResultValueEventArgs : EventArgs
+    {
+        public object Value { get; set; }
+    }
+
+    public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
+
+    public class BaseContainerValidateEditorEventArgs : EventArgs
+    {
+        public BaseContainerValidateEditorEventArgs(object value)
+        {
+            Value = value;
+            Valid = true;
+        }
+
+        public object Value { get; set; }
+        public bool Valid { get; set; }
+        public string ErrorText { get; set; }
+    }
+
+    public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
 
     public class ComboBoxItemCollection
     {

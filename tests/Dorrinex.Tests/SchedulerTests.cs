@@ -1,0 +1,115 @@
+using System;
+using System.Configuration;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Dorrinex.App.Global.Scheduler;
+using Dorrinex.Services.RemoteControl;
+using Xunit;
+
+namespace Dorrinex.Tests
+{
+    public class SchedulerTests : IClassFixture<SchedulerServiceFixture>
+    {
+        private readonly SchedulerServiceFixture _scheduler;
+
+        public SchedulerTests(SchedulerServiceFixture scheduler)
+        {
+            _scheduler = scheduler;
+        }
+
+        public static GridView JobGrid(SchedulerControl view)
+        {
+            return (GridView)((GridControl)view.Controls.Find("gridControlSchedule", true)[0]).MainView;
+        }
+
+        public static ScheduleItem[] Rows(GridView grid)
+        {
+            return Enumerable.Range(0, grid.RowCount).Select(h => (ScheduleItem)grid.GetRow(h)).ToArray();
+        }
+
+        /// <summary>
+        /// S1: the view opens under its title and lists the service's one job.
+        /// </summary>
+        public static void OpenAndCloseScenario()
+        {
+            SchedulerControl view;
+            using (var answers = new MessageBoxAnswers())
+            {
+                view = SchedulerServiceFixture.Open();
+                Assert.Empty(answers.Texts);
+            }
+            Assert.Equal("Dorrinex Fernsteuerung", view.FindForm().Text);
+            Assert.Equal(new[] { "Benutzer in Kanzlei Cockpit aktualisieren" }, Rows(JobGrid(view)).Select(i => i.Action));
+            SchedulerServiceFixture.Close(view);
+        }
+
+        [Fact]
+        public void InstallerJobsStayWhenNoOtherJobOfThatActionRemains()
+        {
+            _scheduler.Seed(SchedulerServiceFixture.Job("Kanzlei Cockpit", "Benutzer in Kanzlei Cockpit aktualisieren", "System (Installation)"));
+            TestHost.InOwnProcess(GetType(), nameof(OpenAndCloseScenario));
+            Assert.Single(_scheduler.Service.GetScheduledItems(SchedulerServiceFixture.Database));
+        }
+
+        [Fact]
+        public void CalcNextExecutionFollowsEachRecurrence()
+        {
+            DateTime now = DateTime.Now;
+            DateTime start = now.Date.AddDays(-10).AddHours(8);
+            Func<ScheduleItem.Recurrence, int, ScheduleItem> next = (recurrence, count) =>
+            {
+                var item = new ScheduleItem { StartDate = start, RecurringType = recurrence, ReccuringCount = count };
+                Scheduler.CalcNextExecution(item);
+                return item;
+            };
+
+            // A job without recurrence is due at its start until it has run.
+            Assert.Equal(start, next(ScheduleItem.Recurrence.NoRecurrence, 1).NextExecution);
+            var once = new ScheduleItem { StartDate = start, LastExecution = start.AddMinutes(1) };
+            Scheduler.CalcNextExecution(once);
+            Assert.Equal(DateTime.MinValue, once.NextExecution);
+            var future = new ScheduleItem { StartDate = now.AddDays(2) };
+            Scheduler.CalcNextExecution(future);
+            Assert.Equal(future.StartDate, future.NextExecution);
+
+            DateTime hourly = next(ScheduleItem.Recurrence.Hourly, 3).NextExecution;
+            Assert.True(hourly > now && hourly <= now.AddHours(3) && (hourly - start).TotalHours % 3 == 0);
+            DateTime daily = next(ScheduleItem.Recurrence.Daily, 2).NextExecution;
+            Assert.True(daily > now && daily <= now.AddDays(2) && (daily - start).TotalDays % 2 == 0);
+            Assert.Equal(start.AddMonths(1), next(ScheduleItem.Recurrence.Monthly, 1).NextExecution);
+            Assert.Equal(start.AddYears(2), next(ScheduleItem.Recurrence.Yearly, 2).NextExecution);
+
+            var weekly = new ScheduleItem { StartDate = start, RecurringType = ScheduleItem.Recurrence.Weekly, ReccuringCount = 1,
+                Days = DevExpress.XtraScheduler.WeekDays.Monday | DevExpress.XtraScheduler.WeekDays.Thursday };
+            Scheduler.CalcNextExecution(weekly);
+            Assert.True(weekly.NextExecution > now && weekly.NextExecution <= now.AddDays(7));
+            Assert.Contains(weekly.NextExecution.DayOfWeek, new[] { DayOfWeek.Monday, DayOfWeek.Thursday });
+            Assert.Equal(8, weekly.NextExecution.Hour);
+
+            // The last run counts too: nothing runs twice.
+            var ran = new ScheduleItem { StartDate = start, RecurringType = ScheduleItem.Recurrence.Yearly, ReccuringCount = 1, LastExecution = start.AddYears(1) };
+            Scheduler.CalcNextExecution(ran);
+            Assert.Equal(start.AddYears(2), ran.NextExecution);
+        }
+    }
+
+    public class SchedulerWithoutServiceTests
+    {
+        [Fact]
+        public void OpenWithoutTheServiceShowsTheNoConnectionMessage()
+        {
+            TestHost.Ui(() =>
+            {
+                using (var answers = new MessageBoxAnswers(DialogResult.OK))
+                {
+                    Assert.Null(SchedulerServiceFixture.Open());
+                    Assert.Equal(new[] { "Fehler" }, answers.Captions);
+                    Assert.Contains("keine Verbindung", answers.Texts.Single());
+                }
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => TestHost.Find<SchedulerControl>(f) != null);
+            });
+        }
+    }
+}

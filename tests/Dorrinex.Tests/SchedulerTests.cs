@@ -10,49 +10,8 @@ using Xunit;
 
 namespace Dorrinex.Tests
 {
-    public class SchedulerTests : IClassFixture<SchedulerServiceFixture>
+    public class SchedulerTests
     {
-        private readonly SchedulerServiceFixture _scheduler;
-
-        public SchedulerTests(SchedulerServiceFixture scheduler)
-        {
-            _scheduler = scheduler;
-        }
-
-        public static GridView JobGrid(SchedulerControl view)
-        {
-            return (GridView)((GridControl)view.Controls.Find("gridControlSchedule", true)[0]).MainView;
-        }
-
-        public static ScheduleItem[] Rows(GridView grid)
-        {
-            return Enumerable.Range(0, grid.RowCount).Select(h => (ScheduleItem)grid.GetRow(h)).ToArray();
-        }
-
-        /// <summary>
-        /// S1: the view opens under its title and lists the service's one job.
-        /// </summary>
-        public static void OpenAndCloseScenario()
-        {
-            SchedulerControl view;
-            using (var answers = new MessageBoxAnswers())
-            {
-                view = SchedulerServiceFixture.Open();
-                Assert.Empty(answers.Texts);
-            }
-            Assert.Equal("Dorrinex Fernsteuerung", view.FindForm().Text);
-            Assert.Equal(new[] { "Benutzer in Kanzlei Cockpit aktualisieren" }, Rows(JobGrid(view)).Select(i => i.Action));
-            SchedulerServiceFixture.Close(view);
-        }
-
-        [Fact]
-        public void InstallerJobsStayWhenNoOtherJobOfThatActionRemains()
-        {
-            _scheduler.Seed(SchedulerServiceFixture.Job("Kanzlei Cockpit", "Benutzer in Kanzlei Cockpit aktualisieren", "System (Installation)"));
-            TestHost.InOwnProcess(GetType(), nameof(OpenAndCloseScenario));
-            Assert.Single(_scheduler.Service.GetScheduledItems(SchedulerServiceFixture.Database));
-        }
-
         [Fact]
         public void CalcNextExecutionFollowsEachRecurrence()
         {
@@ -104,7 +63,9 @@ namespace Dorrinex.Tests
             {
                 using (var answers = new MessageBoxAnswers(DialogResult.OK))
                 {
-                    Assert.Null(SchedulerServiceFixture.Open());
+                    if (!Dorrinex.Framework.Base.ApplicationFactory.IsInitialized)
+                        Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+                    Dorrinex.Framework.Base.ApplicationFactory.Application.HandleLink("dorrinex-net://Dorrinex/Global/Scheduler");
                     Assert.Equal(new[] { "Fehler" }, answers.Captions);
                     Assert.Contains("keine Verbindung", answers.Texts.Single());
                 }

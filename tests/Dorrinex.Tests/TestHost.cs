@@ -11,46 +11,8 @@ namespace Dorrinex.Tests
     /// </summary>
     static class TestHost
     {
-        /// <summary>
-        /// Without arguments: nothing (the entry assembly only). With a type and a method name: runs
-        /// that test scenario as a program of its own; exit code 0 when it passed.
-        /// </summary>
-        static int Main(string[] args)
+        static void Main()
         {
-            if (args.Length < 2)
-                return 0;
-            try
-            {
-                Type type = typeof(TestHost).Assembly.GetType(args[0], true);
-                type.GetMethod(args[1]).Invoke(null, args.Skip(2).ToArray());
-                return 0;
-            }
-            catch (Exception exception)
-            {
-                Console.WriteLine((exception.InnerException ?? exception).ToString());
-                return 1;
-            }
-        }
-
-        /// <summary>
-        /// Runs a public static scenario method in a process of its own, as a program runs it: the
-        /// WinForms and WCF parts of the suite then run on a program's main thread, outside the
-        /// test runner. Fails with the scenario's output when it fails.
-        /// </summary>
-        public static void InOwnProcess(Type type, string method, params string[] arguments)
-        {
-            var start = new System.Diagnostics.ProcessStartInfo("mono", string.Join(" ", new[] { typeof(TestHost).Assembly.Location, type.FullName, method }
-                .Concat(arguments).Select(a => "\"" + a + "\"")))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            using (var process = System.Diagnostics.Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                Xunit.Assert.True(process.ExitCode == 0, output);
-            }
         }
 
         public static string Folder

@@ -1,9 +1,6 @@
 using System;
-using System.Configuration;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
 using Dorrinex.App.Global.Scheduler;
 using Dorrinex.Services.RemoteControl;
 using Xunit;

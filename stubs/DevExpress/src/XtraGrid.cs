@@ -351,11 +351,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler ShownEditor;
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
 
-        public int RowCount
-        {
-            get { return _order.Count; }
-        }
-
         protected override void OnGridControlChanged()
         {
             if (_grid != null || GridControl == null)
@@ -526,11 +521,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             int[] rows = _grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct().OrderBy(r => r).ToArray();
             return rows.Length > 0 ? rows : (_focused >= 0 ? new[] { _focused } : new int[0]);
-        }
-
-        public object GetRowCellValue(int rowHandle, GridColumn column)
-        {
-            return IsValid(rowHandle) ? GetValue(GetRow(rowHandle), column) : null;
         }
 
         private static object GetValue(object row, GridColumn column)

@@ -18,6 +18,14 @@ namespace Dorrinex.CLI.Application
     {
         private const string ControlTitle = "name://Dorrinex.Framework.Base/controltitle";
 
+        public DorrinexMFCApplicationCLI()
+        {
+            // The views call their services on the UI thread and wait there for the answer. Mono's
+            // WCF client continues a call through the thread's synchronization context, which a
+            // waiting UI thread never serves: so the UI thread gets none.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
         public string DatabaseConfiguration
         {
             get { return ConfigurationManager.AppSettings["DatabaseConfiguration"]; }

@@ -210,9 +210,8 @@ namespace Dorrinex.App.Global.Scheduler
             _locked = _schedulerService.Lock(_clientId);
             if (_locked)
             {
-                // Start timer that tells the server that we're still alive. Lock itself counts as
-                // the first sign of life, so the first tick follows one interval later.
-                _aliveTimer = new Timer(AliveTimer_Tick, null, AliveTimerInterval, AliveTimerInterval);
+                // Start timer that tells the server that we're still alive.
+                _aliveTimer = new Timer(AliveTimer_Tick, null, 0, AliveTimerInterval);
             }
             return this._locked;
         }

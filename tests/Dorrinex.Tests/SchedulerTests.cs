@@ -7,8 +7,78 @@ using Xunit;
 
 namespace Dorrinex.Tests
 {
-    public class SchedulerTests
+    public class SchedulerTests : IClassFixture<SchedulerServiceFixture>
     {
+        private readonly SchedulerServiceFixture _scheduler;
+
+        public SchedulerTests(SchedulerServiceFixture scheduler)
+        {
+            _scheduler = scheduler;
+        }
+
+        [Fact]
+        public void OpenListsTheServiceJobsUnderItsTitle()
+        {
+            TestHost.Ui(() =>
+            {
+                _scheduler.Seed(SchedulerServiceFixture.Job("DORRINEX", "Datensicherung"));
+                using (var answers = new MessageBoxAnswers())
+                {
+                    SchedulerControl view = SchedulerServiceFixture.Open();
+                    Assert.Empty(answers.Texts);
+                    Assert.Equal("Dorrinex Fernsteuerung", view.FindForm().Text);
+                    Assert.Equal(new[] { "Datensicherung" }, SchedulerServiceFixture.Rows(view).Select(i => i.Action));
+                    SchedulerServiceFixture.Close(view);
+                }
+            });
+        }
+
+        [Fact]
+        public void OpeningCleansUpTheSchedule()
+        {
+            TestHost.Ui(() =>
+            {
+                // Finished payroll reports and connection tests go, the old names of the cockpit
+                // actions are renamed, and the installer's cockpit job goes once another remains.
+                _scheduler.Seed(SchedulerServiceFixture.Job("Lohn", "BG Meldung"),
+                    SchedulerServiceFixture.Job("DORRINEX", "TestVerbindung"),
+                    SchedulerServiceFixture.Job("DORRINEX", "Datensicherung"),
+                    SchedulerServiceFixture.Job("Kanzlei Cockpit", "Auswertungsserver"),
+                    SchedulerServiceFixture.Job("Kanzlei Cockpit", "Benutzer in Auswertungsserver aktualisieren"),
+                    SchedulerServiceFixture.Job("Kanzlei Cockpit", "Benutzer in Kanzlei Cockpit aktualisieren", "System (Installation)"));
+                SchedulerControl view = SchedulerServiceFixture.Open();
+                string[] expected = { "Datensicherung", "Kanzlei Cockpit", "Benutzer in Kanzlei Cockpit aktualisieren" };
+                Assert.Equal(expected, SchedulerServiceFixture.Rows(view).Select(i => i.Action));
+                SchedulerServiceFixture.Close(view);
+                Assert.Equal(expected, _scheduler.Stored().Select(i => i.Action));
+                Assert.Equal("ADMIN", _scheduler.Stored().Last().LastChangedBy);
+
+                // The installer's job stays while it is the only one of its action.
+                _scheduler.Seed(SchedulerServiceFixture.Job("Kanzlei Cockpit", "Benutzer in Kanzlei Cockpit aktualisieren", "System (Installation)"));
+                SchedulerServiceFixture.Close(SchedulerServiceFixture.Open());
+                Assert.Single(_scheduler.Stored());
+            });
+        }
+
+        [Fact]
+        public void TheRightDecidesWhetherTheViewOpensAndForWhat()
+        {
+            TestHost.WithSetting("Right:ZMiS/Fernsteuerung", "Read, Insert", () => TestHost.Ui(() =>
+            {
+                SchedulerControl view = SchedulerServiceFixture.Open();
+                Assert.False(view.Controls.Find("gridControlSchedule", true)[0].Enabled);
+                Assert.False(view.Controls.Find("gridControlPropertyValues", true)[0].Enabled);
+                SchedulerServiceFixture.Close(view);
+            }));
+            TestHost.WithSetting("Right:ZMiS/Fernsteuerung", "Read", () => TestHost.Ui(() =>
+            {
+                using (var answers = new MessageBoxAnswers(DialogResult.OK))
+                {
+                    Assert.Null(SchedulerServiceFixture.Open());
+                    Assert.Equal(new[] { "Fehler" }, answers.Captions);
+                }
+            }));
+        }
         [Fact]
         public void CalcNextExecutionFollowsEachRecurrence()
         {
@@ -60,9 +130,7 @@ namespace Dorrinex.Tests
             {
                 using (var answers = new MessageBoxAnswers(DialogResult.OK))
                 {
-                    if (!Dorrinex.Framework.Base.ApplicationFactory.IsInitialized)
-                        Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
-                    Dorrinex.Framework.Base.ApplicationFactory.Application.HandleLink("dorrinex-net://Dorrinex/Global/Scheduler");
+                    Assert.Null(SchedulerServiceFixture.Open());
                     Assert.Equal(new[] { "Fehler" }, answers.Captions);
                     Assert.Contains("keine Verbindung", answers.Texts.Single());
                 }

@@ -53,6 +53,44 @@ namespace Dorrinex.Tests
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
+        /// <summary>
+        /// Runs the action in an application domain of its own whose .config has the setting's
+        /// value, as the program would with that setting.
+        /// </summary>
+        public static void WithSetting(string key, string value, Action action)
+        {
+            var settings = System.Xml.Linq.XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            settings.Descendants("add").First(e => (string)e.Attribute("key") == key).SetAttributeValue("value", value);
+            string file = System.IO.Path.GetTempFileName();
+            settings.Save(file);
+            AppDomain domain = AppDomain.CreateDomain(key, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
+            try
+            {
+                domain.SetData("action", action);
+                domain.DoCallBack(RunAction);
+                string error = (string)domain.GetData("error");
+                if (error != null)
+                    throw new Xunit.Sdk.XunitException(error);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                System.IO.File.Delete(file);
+            }
+        }
+
+        private static void RunAction()
+        {
+            try
+            {
+                ((Action)AppDomain.CurrentDomain.GetData("action"))();
+            }
+            catch (Exception exception)
+            {
+                AppDomain.CurrentDomain.SetData("error", exception.ToString());
+            }
+        }
+
         public static T Find<T>(Control root) where T : Control
         {
             foreach (Control child in root.Controls)

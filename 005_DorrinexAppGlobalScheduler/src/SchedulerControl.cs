@@ -161,7 +161,8 @@ namespace Dorrinex.App.Global.Scheduler
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Wird ausgeführt", ScheduleItem.State.Executing, -1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Ungültig", ScheduleItem.State.Invalid, -1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Programm nicht startbar", ScheduleItem.State.NotStartable, -1),
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Deaktiviert", ScheduleItem.State.Deactivated, -1)});
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Deaktiviert", ScheduleItem.State.Deactivated, -1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Fehlgeschlagen", ScheduleItem.State.Failed, -1)});
 
             // Shows which database the schedule belongs to.
             barStaticItemDatabase.Caption = _bo.Database.ToString();
@@ -788,9 +789,10 @@ namespace Dorrinex.App.Global.Scheduler
             ScheduleItem item = GetCurrentItem();
             if (item != null)
             {
-                // The item is reset before being marked Deactivated.
-                Dorrinex.Services.RemoteControl.Scheduler.ResetItem(item);
+                // The item is marked Deactivated, then reset: the reload of a first lock inside
+                // CurrentItemChanged replaces the item, so the reset goes to the current one.
                 CurrentItemChanged(ScheduleItem.State.Deactivated);
+                Dorrinex.Services.RemoteControl.Scheduler.ResetItem(GetCurrentItem());
             }
         }
 
@@ -816,8 +818,9 @@ namespace Dorrinex.App.Global.Scheduler
             if (item != null)
             {
                 // The state is set to Initial first. Then the item is reset and its next execution
-                // computed.
+                // computed, on the item that the reload of a first lock put in its place.
                 CurrentItemChanged(ScheduleItem.State.Initial);
+                item = GetCurrentItem();
                 Dorrinex.Services.RemoteControl.Scheduler.ResetItem(item);
                 Dorrinex.Services.RemoteControl.Scheduler.CalcNextExecution(item);
             }
@@ -875,6 +878,8 @@ namespace Dorrinex.App.Global.Scheduler
 
         private void barButtonNew_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            // The lock is requested first: its reload would drop a row added before it.
+            Lock();
             gridViewSchedule.AddNewRow();
         }
 
@@ -1033,6 +1038,11 @@ namespace Dorrinex.App.Global.Scheduler
                 {
                     SaveSchedule();
                 }
+            }
+            else if (saveAndClose)
+            {
+                // Nothing could be saved: the view stays open with its edits.
+                result = false;
             }
 
             return result;

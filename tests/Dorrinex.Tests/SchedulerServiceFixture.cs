@@ -95,6 +95,49 @@ namespace Dorrinex.Tests
             return Enumerable.Range(0, 1000).Select(grid.GetRow).TakeWhile(row => row != null).Cast<ScheduleItem>().ToArray();
         }
 
+        /// <summary>
+        /// Clicks the view's toolbar item of that field name.
+        /// </summary>
+        public static void Click(SchedulerControl view, string item)
+        {
+            ((DevExpress.XtraBars.BarItem)typeof(SchedulerControl).GetField(item, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .GetValue(view)).PerformClick();
+        }
+
+        /// <summary>
+        /// Edits a cell as a user does: opens its editor, then types the value into it or picks
+        /// the entry of that value from its drop-down.
+        /// </summary>
+        public static void Edit(SchedulerControl view, string gridName, int rowHandle, string fieldName, object value)
+        {
+            DataGridView grid = TestHost.Find<DataGridView>(view.Controls.Find(gridName, true)[0]);
+            DataGridViewColumn column = grid.Columns.Cast<DataGridViewColumn>().First(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.Tag).FieldName == fieldName);
+            // The grids type new rows into a row at the top.
+            grid.CurrentCell = grid[column.Index, rowHandle == GridControl.NewItemRowHandle ? 0 : rowHandle + 1];
+            grid.BeginEdit(true);
+            Application.DoEvents();
+            ComboBox dropDown = grid.Controls.OfType<ComboBox>().LastOrDefault();
+            if (dropDown != null)
+            {
+                DropDownEntries = dropDown.Items.Cast<object>().Select(dropDown.GetItemText).ToArray();
+                dropDown.SelectedIndex = Array.IndexOf(DropDownEntries, value.ToString());
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dropDown, new object[] { EventArgs.Empty });
+                dropDown.DroppedDown = false;
+            }
+            else if (grid.IsCurrentCellInEditMode)
+            {
+                grid.EditingControl.Text = value.ToString();
+                grid.EndEdit();
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The entries of the last drop-down that Edit opened.
+        /// </summary>
+        public static string[] DropDownEntries { get; private set; }
+
         public static ScheduleItem Job(string module, string action, string lastChangedBy = "ADMIN")
         {
             return new ScheduleItem { Module = module, Action = action, LastChangedBy = lastChangedBy, StartDate = DateTime.Today.AddHours(22) };

@@ -137,3 +137,33 @@ namespace Dorrinex.Tests
         }
     }
 }
+
+namespace Dorrinex.Tests
+{
+    /// <summary>
+    /// Does a user's part in the first window matching that the code opens while it is in use
+    /// (for example a modal dialog), once.
+    /// </summary>
+    sealed class WhenShown : IDisposable
+    {
+        private readonly Timer _timer = new Timer { Interval = 50 };
+
+        public WhenShown(Func<Form, bool> match, Action<Form> action)
+        {
+            _timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form == null)
+                    return;
+                _timer.Stop();
+                action(form);
+            };
+            _timer.Start();
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+        }
+    }
+}

@@ -151,7 +151,23 @@ namespace DevExpress.XtraGrid.Columns
             Width = 75;
         }
 
-        public string Caption { get; set; }
+        private string _caption;
+
+        public string Caption
+        {
+            get { return _caption; }
+            set
+            {
+                _caption = value;
+                if (Shown != null)
+                    Shown.HeaderText = value;
+            }
+        }
+
+        /// <summary>
+        /// The column that shows it in its view's grid.
+        /// </summary>
+        internal DataGridViewColumn Shown { get; set; }
         public string FieldName { get; set; }
         public string Name { get; set; }
         public bool Visible { get; set; }
@@ -323,6 +339,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private object _pendingValue;
         private int _pendingRow = -1;
         private GridColumn _pendingColumn;
+        private Tuple<GridColumn, object> _pendingNewItem;
 
         public GridView()
         {
@@ -356,14 +373,35 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_grid != null || GridControl == null)
                 return;
             _grid = GridControl.Grid;
-            _grid.CellValueNeeded += (s, e) => e.Value = GetCellValue(e.RowIndex, (GridColumn)_grid.Columns[e.ColumnIndex].Tag);
-            _grid.CellValuePushed += (s, e) => PostValue(e.RowIndex, (GridColumn)_grid.Columns[e.ColumnIndex].Tag, e.Value);
+            _grid.CellValueNeeded += (s, e) => e.Value = HandleOf(e.RowIndex) == GridControl.NewItemRowHandle
+                ? (e.ColumnIndex == 0 ? NewItemRowText : null) : GetCellValue(HandleOf(e.RowIndex), (GridColumn)_grid.Columns[e.ColumnIndex].Tag);
+            _grid.CellValuePushed += (s, e) =>
+            {
+                // A value typed into the new item row is posted once its editor has closed.
+                if (HandleOf(e.RowIndex) == GridControl.NewItemRowHandle)
+                    _pendingNewItem = Tuple.Create((GridColumn)_grid.Columns[e.ColumnIndex].Tag, e.Value);
+                else
+                    PostValue(HandleOf(e.RowIndex), (GridColumn)_grid.Columns[e.ColumnIndex].Tag, e.Value);
+            };
+            _grid.CellEndEdit += (s, e) =>
+            {
+                Tuple<GridColumn, object> pending = _pendingNewItem;
+                _pendingNewItem = null;
+                if (pending != null)
+                    PostValue(GridControl.NewItemRowHandle, pending.Item1, pending.Item2);
+            };
             _grid.CellFormatting += OnCellFormatting;
             _grid.CellBeginEdit += OnCellBeginEdit;
-            _grid.EditingControlShowing += (s, e) => { if (ShownEditor != null) ShownEditor(this, EventArgs.Empty); };
+            _grid.EditingControlShowing += (s, e) =>
+            {
+                if (_focused == GridControl.NewItemRowHandle)
+                    e.Control.Text = "";
+                if (ShownEditor != null)
+                    ShownEditor(this, EventArgs.Empty);
+            };
             _grid.CellValidating += OnCellValidating;
             _grid.DataError += (s, e) => e.ThrowException = false;
-            _grid.CurrentCellChanged += (s, e) => { if (!_populating) SetFocused(_grid.CurrentCell == null ? -1 : _grid.CurrentCell.RowIndex, false); };
+            _grid.CurrentCellChanged += (s, e) => { if (!_populating) SetFocused(_grid.CurrentCell == null ? -1 : HandleOf(_grid.CurrentCell.RowIndex), false); };
             _grid.SelectionChanged += (s, e) => { if (!_populating && SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs()); };
         }
 
@@ -390,6 +428,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.ToolTipText = column.ToolTip;
                 gridColumn.ValueType = type;
                 gridColumn.Tag = column;
+                column.Shown = gridColumn;
                 _grid.Columns.Add(gridColumn);
             }
             _grid.ReadOnly = !OptionsBehavior.Editable;
@@ -442,23 +481,41 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             _populating = true;
             int focused = _focused;
-            _grid.RowCount = _order.Count;
+            _grid.RowCount = _order.Count + NewItemRowCount;
             _populating = false;
             _grid.Invalidate();
             SetFocused(_order.Count == 0 ? -1 : Math.Max(0, Math.Min(focused, _order.Count - 1)), true);
         }
 
+        /// <summary>
+        /// The row at the top in which a new row is typed (NewItemRowPosition.Top).
+        /// </summary>
+        private int NewItemRowCount
+        {
+            get { return OptionsView.NewItemRowPosition == NewItemRowPosition.Top && _list != null ? 1 : 0; }
+        }
+
+        private int HandleOf(int rowIndex)
+        {
+            return rowIndex < NewItemRowCount ? GridControl.NewItemRowHandle : rowIndex - NewItemRowCount;
+        }
+
+        private int IndexOf(int rowHandle)
+        {
+            return rowHandle == GridControl.NewItemRowHandle ? (NewItemRowCount > 0 ? 0 : -1) : rowHandle + NewItemRowCount;
+        }
+
         public void RefreshRow(int rowHandle)
         {
             if (IsValid(rowHandle))
-                _grid.InvalidateRow(rowHandle);
+                _grid.InvalidateRow(IndexOf(rowHandle));
         }
 
         public void RefreshRowCell(int rowHandle, GridColumn column)
         {
             DataGridViewColumn gridColumn = GridColumnOf(column);
             if (IsValid(rowHandle) && gridColumn != null)
-                _grid.InvalidateCell(gridColumn.Index, rowHandle);
+                _grid.InvalidateCell(gridColumn.Index, IndexOf(rowHandle));
         }
 
         private bool IsValid(int rowHandle)
@@ -479,15 +536,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void SetFocused(int rowHandle, bool raiseAlways)
         {
-            if (!IsValid(rowHandle))
+            if (!IsValid(rowHandle) && !(rowHandle == GridControl.NewItemRowHandle && NewItemRowCount > 0))
                 rowHandle = -1;
             int previous = _focused;
             _focused = rowHandle;
-            if (rowHandle >= 0 && _grid.Columns.Count > 0 && (_grid.CurrentCell == null || _grid.CurrentCell.RowIndex != rowHandle))
+            if (rowHandle != -1 && _grid.Columns.Count > 0 && (_grid.CurrentCell == null || _grid.CurrentCell.RowIndex != IndexOf(rowHandle)))
             {
                 _populating = true;
                 DataGridViewColumn first = _grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible);
-                _grid.CurrentCell = _grid[_grid.CurrentCell == null ? first.Index : _grid.CurrentCell.ColumnIndex, rowHandle];
+                _grid.CurrentCell = _grid[_grid.CurrentCell == null ? first.Index : _grid.CurrentCell.ColumnIndex, IndexOf(rowHandle)];
                 _populating = false;
             }
             if ((raiseAlways || previous != rowHandle) && FocusedRowChanged != null)
@@ -519,7 +576,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public int[] GetSelectedRows()
         {
-            int[] rows = _grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct().OrderBy(r => r).ToArray();
+            int[] rows = _grid.SelectedCells.Cast<DataGridViewCell>().Select(c => HandleOf(c.RowIndex)).Where(IsValid).Distinct().OrderBy(r => r).ToArray();
             return rows.Length > 0 ? rows : (_focused >= 0 ? new[] { _focused } : new int[0]);
         }
 
@@ -546,6 +603,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void PostValue(int rowHandle, GridColumn column, object value)
         {
+            if (rowHandle == GridControl.NewItemRowHandle)
+            {
+                // A value typed into the new item row makes a new row of it.
+                rowHandle = AddRow();
+                if (rowHandle < 0)
+                    return;
+            }
             object row = GetRow(rowHandle);
             if (row == null)
                 return;
@@ -581,8 +645,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void AddNewRow()
         {
+            AddRow();
+        }
+
+        private int AddRow()
+        {
             if (_list == null)
-                return;
+                return -1;
             var bindingList = _list as IBindingList;
             object row = bindingList != null && bindingList.AllowNew ? bindingList.AddNew() : null;
             if (row == null)
@@ -592,6 +661,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 editable.EndNew(_list.Count - 1);
             RefreshData();
             FocusedRowHandle = GetRowHandle(_list.Count - 1);
+            return FocusedRowHandle;
         }
 
         internal void NavigatorAction(NavigatorButtonType type)
@@ -611,7 +681,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridHitInfo CalcHitInfo(Point point)
         {
             DataGridView.HitTestInfo hit = _grid.HitTest(point.X, point.Y);
-            var info = new GridHitInfo { RowHandle = hit.RowIndex };
+            var info = new GridHitInfo { RowHandle = hit.RowIndex < 0 ? hit.RowIndex : HandleOf(hit.RowIndex) };
             if (hit.Type == DataGridViewHitTestType.Cell)
             {
                 info.HitTest = GridHitTest.RowCell;
@@ -622,6 +692,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            if (HandleOf(e.RowIndex) == GridControl.NewItemRowHandle)
+                return;
             var column = (GridColumn)_grid.Columns[e.ColumnIndex].Tag;
             var imageCombo = column.ColumnEdit as RepositoryItemImageComboBox;
             var popup = column.ColumnEdit as RepositoryItemPopupContainerEdit;
@@ -646,7 +718,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             var column = (GridColumn)_grid.Columns[e.ColumnIndex].Tag;
-            if (!column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly)
+            if (!column.OptionsColumn.AllowEdit)
             {
                 e.Cancel = true;
                 return;
@@ -655,6 +727,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             var showing = new CancelEventArgs();
             if (ShowingEditor != null)
                 ShowingEditor(this, showing);
+            if (column.OptionsColumn.ReadOnly)
+            {
+                // A read-only editor is shown, but takes no value.
+                e.Cancel = true;
+                if (!showing.Cancel && ShownEditor != null)
+                    ShownEditor(this, EventArgs.Empty);
+                return;
+            }
             bool reloaded = !ReferenceEquals(dataSource, GridControl.DataSource);
             if (showing.Cancel || reloaded || column.ColumnEdit is RepositoryItemLookUpEdit
                 || column.ColumnEdit is RepositoryItemImageComboBox || column.ColumnEdit is RepositoryItemPopupContainerEdit)
@@ -662,17 +742,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                 // Editing in a reloaded grid or with a drop-down editor goes on after this event.
                 e.Cancel = true;
                 if (!showing.Cancel)
-                    _grid.BeginInvoke(new Action(() => EditWithRepositoryItem(e.RowIndex, column, reloaded)));
+                    _grid.BeginInvoke(new Action(() => EditWithRepositoryItem(HandleOf(e.RowIndex), column, reloaded)));
             }
         }
 
         private void EditWithRepositoryItem(int rowHandle, GridColumn column, bool reloaded)
         {
             DataGridViewColumn gridColumn = GridColumnOf(column);
-            if (!IsValid(rowHandle) || gridColumn == null)
+            if (IndexOf(rowHandle) < 0 || IndexOf(rowHandle) >= _grid.RowCount || gridColumn == null)
                 return;
             FocusedRowHandle = rowHandle;
-            Rectangle cell = _grid.GetCellDisplayRectangle(gridColumn.Index, rowHandle, false);
+            Rectangle cell = _grid.GetCellDisplayRectangle(gridColumn.Index, IndexOf(rowHandle), false);
             object value = GetCellValue(rowHandle, column);
             var lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
             var imageCombo = column.ColumnEdit as RepositoryItemImageComboBox;
@@ -705,7 +785,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             else if (reloaded)
             {
-                _grid.CurrentCell = _grid[gridColumn.Index, rowHandle];
+                _grid.CurrentCell = _grid[gridColumn.Index, IndexOf(rowHandle)];
                 _grid.BeginEdit(true);
             }
         }

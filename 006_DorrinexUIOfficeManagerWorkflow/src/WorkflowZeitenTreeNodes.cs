@@ -1,4 +1,5 @@
-using DevExpress.XtraTreeList.TreeList;
+using DevExpress.XtraTreeList;
+using static DevExpress.XtraTreeList.TreeList;
 using System.ComponentModel;
 
 namespace Dorrinex.UI.OfficeManager.Workflow

@@ -22,7 +22,6 @@ using Dorrinex.Configuration;
 using Dorrinex.Diagnostics;
 using Dorrinex.IO;
 using Dorrinex.UI.OfficeManager.Workflow;
-using Dorrinex.UI.OfficeManager.Workflow.WorkflowManager;
 using Dorrinex.Framework.Base;
 using Dorrinex.Resources.ImageCollections;
 

@@ -44,6 +44,17 @@ namespace DevExpress.XtraEditors.Repository
 
         public MaskProperties Mask { get; private set; }
         public DevExpress.Utils.DefaultBoolean AllowNullInput { get; set; }
+        public DevExpress.XtraGrid.Columns.FormatInfo DisplayFormat { get; private set; } = new DevExpress.XtraGrid.Columns.FormatInfo();
+        public DevExpress.XtraGrid.Columns.FormatInfo EditFormat { get; private set; } = new DevExpress.XtraGrid.Columns.FormatInfo();
+        public bool AllowFocused { get; set; } = true;
+
+        public bool ReadOnly
+        {
+            get { return _readOnly; }
+            set { _readOnly = value; OnChanged(); }
+        }
+
+        private bool _readOnly;
 
         public CharacterCasing CharacterCasing
         {
@@ -72,12 +83,17 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemComboBox : RepositoryItem
     {
+        public RepositoryItemComboBox() : this(new ComboBox())
+        {
+        }
+
         internal RepositoryItemComboBox(ComboBox comboBox)
         {
             Items = new ComboBoxItemCollection(comboBox);
         }
 
         public ComboBoxItemCollection Items { get; private set; }
+        public TextEditStyles TextEditStyle { get; set; }
     }
 
     public class RepositoryItemLookUpEdit : RepositoryItem
@@ -158,12 +174,15 @@ namespace DevExpress.XtraEditors.Mask
     {
         None,
         RegEx,
+        Numeric,
+        DateTimeAdvancingCaret,
     }
 
     public class MaskProperties
     {
         public string EditMask { get; set; }
         public MaskType MaskType { get; set; }
+        public bool IgnoreMaskBlank { get; set; }
     }
 }
 

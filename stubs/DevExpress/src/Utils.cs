@@ -32,10 +32,49 @@ namespace DevExpress.Utils
         Far,
     }
 
+    public enum VertAlignment
+    {
+        Default,
+        Top,
+        Center,
+        Bottom,
+    }
+
+    public enum Trimming
+    {
+        Default,
+        None,
+    }
+
+    public enum ToolTipType
+    {
+        Default,
+        Standard,
+        SuperTip,
+    }
+
     public class ToolTipItem
     {
         public string Text { get; set; }
         public int LeftIndent { get; set; }
+        public Image Image { get; set; }
+    }
+
+    public class ToolTipItemCollection : List<ToolTipItem>
+    {
+        public ToolTipItem Add(string text)
+        {
+            var item = new ToolTipItem { Text = text };
+            Add(item);
+            return item;
+        }
+
+        public ToolTipTitleItem AddTitle(string text)
+        {
+            var item = new ToolTipTitleItem { Text = text };
+            Add(item);
+            return item;
+        }
     }
 
     public class ToolTipTitleItem : ToolTipItem
@@ -49,10 +88,11 @@ namespace DevExpress.Utils
     {
         public SuperToolTip()
         {
-            Items = new List<ToolTipItem>();
+            Items = new ToolTipItemCollection();
         }
 
-        public List<ToolTipItem> Items { get; private set; }
+        public ToolTipItemCollection Items { get; private set; }
+        public DefaultBoolean AllowHtmlText { get; set; }
 
         public override string ToString()
         {
@@ -62,14 +102,21 @@ namespace DevExpress.Utils
 
     public class ToolTipControlInfo
     {
+        public ToolTipControlInfo()
+        {
+        }
+
         public ToolTipControlInfo(object obj, string text)
         {
             Object = obj;
             Text = text;
         }
 
-        public object Object { get; private set; }
-        public string Text { get; private set; }
+        public object Object { get; set; }
+        public string Text { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+        public bool ImmediateToolTip { get; set; }
     }
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
@@ -90,10 +137,19 @@ namespace DevExpress.Utils
     /// <summary>
     /// Asks for the tooltip of the point under the mouse in each control it serves, and shows it.
     /// </summary>
-    public class ToolTipController
+    public class ToolTipController : Component
     {
         private readonly ToolTip _toolTip = new ToolTip();
         private object _shownObject;
+
+        public ToolTipController()
+        {
+        }
+
+        public ToolTipController(IContainer container)
+        {
+            container.Add(this);
+        }
 
         public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }
@@ -148,15 +204,54 @@ namespace DevExpress.Utils
     /// <summary>
     /// A list of images of one size, picked by index.
     /// </summary>
+    /// <summary>
+    /// The stream of an image collection's images; none of them is in this tree.
+    /// </summary>
+    public class ImageCollectionStreamer
+    {
+    }
+
+    /// <summary>
+    /// Images with keys. A key given to an index that holds no image yet names a blank
+    /// placeholder of the collection's size.
+    /// </summary>
+    public class ImageCollectionImages : List<Image>
+    {
+        private readonly ImageCollection _owner;
+        private readonly Dictionary<string, int> _keys = new Dictionary<string, int>();
+
+        internal ImageCollectionImages(ImageCollection owner)
+        {
+            _owner = owner;
+        }
+
+        public void SetKeyName(int index, string key)
+        {
+            while (Count <= index)
+                Add(new Bitmap(_owner.ImageSize.Width, _owner.ImageSize.Height));
+            _keys[key] = index;
+        }
+
+        public Image this[string key]
+        {
+            get { return key != null && _keys.ContainsKey(key) ? this[_keys[key]] : null; }
+        }
+    }
+
     public class ImageCollection : Component, ISupportInitialize
     {
         public ImageCollection()
         {
-            Images = new List<Image>();
+            Images = new ImageCollectionImages(this);
             ImageSize = new Size(16, 16);
         }
 
-        public List<Image> Images { get; private set; }
+        public ImageCollection(IContainer container) : this()
+        {
+            container.Add(this);
+        }
+
+        public ImageCollectionImages Images { get; private set; }
         public Size ImageSize { get; set; }
         public object ImageStream { get; set; }
         public DefaultBoolean IsDpiAware { get; set; }

@@ -94,8 +94,80 @@ namespace DevExpress.XtraBars
         }
     }
 
+    public enum BarButtonStyle
+    {
+        Default,
+        Check,
+        DropDown,
+    }
+
+    public enum BarItemPaintStyle
+    {
+        Standard,
+        Caption,
+        CaptionGlyph,
+    }
+
+    /// <summary>
+    /// A button; as a check button it stays down until clicked again, as a drop-down it opens its
+    /// popup menu.
+    /// </summary>
     public class BarButtonItem : BarItem
     {
+        private bool _down;
+
+        public BarButtonStyle ButtonStyle { get; set; }
+        public bool ActAsDropDown { get; set; }
+        public PopupMenu DropDownControl { get; set; }
+        public string Hint { get; set; }
+        public BarItemPaintStyle PaintStyle { get; set; }
+
+        public int ImageIndex
+        {
+            get { return ImageOptions.ImageIndex; }
+            set { ImageOptions.ImageIndex = value; }
+        }
+
+        public bool Down
+        {
+            get { return _down; }
+            set
+            {
+                if (_down == value)
+                    return;
+                _down = value;
+                var button = ToolStripItem as ToolStripButton;
+                if (button != null)
+                    button.Checked = value;
+                if (DownChanged != null)
+                    DownChanged(this, new ItemClickEventArgs(this));
+            }
+        }
+
+        public event ItemClickEventHandler DownChanged;
+    }
+
+    /// <summary>
+    /// The menu of a drop-down button.
+    /// </summary>
+    public class PopupMenu : Component, ISupportInitialize
+    {
+        public PopupMenu()
+        {
+            LinksPersistInfo = new LinksInfo();
+        }
+
+        public PopupMenu(IContainer container) : this()
+        {
+            container.Add(this);
+        }
+
+        public BarManager Manager { get; set; }
+        public string Name { get; set; }
+        public LinksInfo LinksPersistInfo { get; private set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public class BarStaticItem : BarItem
@@ -135,6 +207,10 @@ namespace DevExpress.XtraBars
 
     public class OptionsBar
     {
+        public bool AllowQuickCustomization { get; set; }
+        public bool DisableClose { get; set; }
+        public bool DisableCustomization { get; set; }
+        public bool DrawDragBorder { get; set; }
         public bool MultiLine { get; set; }
         public bool UseWholeRow { get; set; }
     }
@@ -169,9 +245,13 @@ namespace DevExpress.XtraBars
 
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager(IContainer container)
+        public BarManager(IContainer container) : this()
         {
             container.Add(this);
+        }
+
+        public BarManager()
+        {
             Bars = new List<Bar>();
             DockControls = new List<BarDockControl>();
             Items = new List<BarItem>();
@@ -180,6 +260,9 @@ namespace DevExpress.XtraBars
         public bool AllowCustomization { get; set; }
         public bool AllowMoveBarOnToolbar { get; set; }
         public bool AllowQuickCustomization { get; set; }
+        public bool AllowShowToolbarsPopup { get; set; }
+        public object DockManager { get; set; }
+        public object ToolTipController { get; set; }
         public List<Bar> Bars { get; private set; }
         public List<BarDockControl> DockControls { get; private set; }
         public List<BarItem> Items { get; private set; }
@@ -215,7 +298,16 @@ namespace DevExpress.XtraBars
 
         private ToolStripItem CreateToolStripItem(BarItem item)
         {
-            ToolStripItem stripItem = item is BarStaticItem ? (ToolStripItem)new ToolStripLabel() : new ToolStripButton();
+            var button = item as BarButtonItem;
+            ToolStripItem stripItem = item is BarStaticItem ? (ToolStripItem)new ToolStripLabel()
+                : button != null && button.ButtonStyle == BarButtonStyle.DropDown && button.DropDownControl != null ? (ToolStripItem)new ToolStripDropDownButton()
+                : new ToolStripButton();
+            var dropDown = stripItem as ToolStripDropDownButton;
+            if (dropDown != null)
+                foreach (LinkPersistInfo link in button.DropDownControl.LinksPersistInfo)
+                    dropDown.DropDownItems.Add(CreateToolStripItem(link.Link.Item));
+            if (button != null && button.ButtonStyle == BarButtonStyle.Check)
+                stripItem.Click += (sender, e) => button.Down = !button.Down;
             stripItem.Text = item.Caption;
             stripItem.Enabled = item.Enabled;
             stripItem.ToolTipText = item.SuperTip == null ? item.Caption : item.SuperTip.ToString();
@@ -225,7 +317,8 @@ namespace DevExpress.XtraBars
                 stripItem.Image = images.Images[item.ImageOptions.ImageIndex];
                 stripItem.TextImageRelation = TextImageRelation.ImageBeforeText;
             }
-            stripItem.Click += (sender, e) => item.PerformClick();
+            if (dropDown == null)
+                stripItem.Click += (sender, e) => item.PerformClick();
             item.ToolStripItem = stripItem;
             return stripItem;
         }

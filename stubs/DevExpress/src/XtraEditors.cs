@@ -35,6 +35,8 @@ namespace DevExpress.XtraEditors
 
     public class XtraForm : Form
     {
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; private set; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
     }
 
     public class BaseButton : Button
@@ -43,6 +45,8 @@ namespace DevExpress.XtraEditors
 
     public class SimpleButton : BaseButton
     {
+        public ImageLocation ImageLocation { get; set; }
+
     }
 
     public class BaseControl : UserControl
@@ -78,10 +82,68 @@ namespace DevExpress.XtraEditors
             {
                 _textBox.CharacterCasing = Properties.CharacterCasing;
                 _textBox.PasswordChar = Properties.PasswordChar;
+                _textBox.ReadOnly = Properties.ReadOnly;
             };
         }
 
         public RepositoryItemTextEdit Properties { get; private set; }
+
+        internal TextBox TextBox
+        {
+            get { return _textBox; }
+        }
+
+        /// <summary>
+        /// The value of the text: under a date mask a DateTime, under a numeric mask a number, as
+        /// the mask's format reads it; null for an empty or unreadable text.
+        /// </summary>
+        public object EditValue
+        {
+            get
+            {
+                string text = _textBox.Text;
+                if (Properties.Mask.MaskType == DevExpress.XtraEditors.Mask.MaskType.DateTimeAdvancingCaret)
+                {
+                    DateTime date;
+                    return DateTime.TryParseExact(text, Properties.Mask.EditMask == "d" ? System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern : Properties.Mask.EditMask,
+                        System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out date) ? (object)date : null;
+                }
+                if (Properties.Mask.MaskType == DevExpress.XtraEditors.Mask.MaskType.Numeric)
+                {
+                    decimal number;
+                    return decimal.TryParse(text, out number) ? (object)number : null;
+                }
+                return text;
+            }
+            set
+            {
+                if (value is DateTime && Properties.Mask.MaskType == DevExpress.XtraEditors.Mask.MaskType.DateTimeAdvancingCaret)
+                    _textBox.Text = ((DateTime)value).ToString(Properties.Mask.EditMask == "d" ? "d" : Properties.Mask.EditMask);
+                else
+                    _textBox.Text = Convert.ToString(value);
+            }
+        }
+
+        public event EventHandler EditValueChanged
+        {
+            add { _textBox.TextChanged += value; }
+            remove { _textBox.TextChanged -= value; }
+        }
+
+        /// <summary>
+        /// Whether the text fits its mask (an empty text does where blanks are allowed).
+        /// </summary>
+        public bool DoValidate()
+        {
+            if (Properties.Mask.MaskType == DevExpress.XtraEditors.Mask.MaskType.None || (_textBox.Text.Length == 0 && Properties.Mask.IgnoreMaskBlank))
+                return true;
+            return EditValue != null;
+        }
+
+        public void SelectAll()
+        {
+            _textBox.SelectAll();
+        }
 
         public override string Text
         {
@@ -275,6 +337,29 @@ namespace DevExpress.XtraEditors
         public LabelControl()
         {
             AutoSize = true;
+            Appearance = new DevExpress.XtraScheduler.UI.AppearanceObject();
+            LookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
+        }
+
+        public DevExpress.XtraScheduler.UI.AppearanceObject Appearance { get; private set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; private set; }
+        public ImageAlignToText ImageAlignToText { get; set; }
+
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get { return AutoSize ? LabelAutoSizeMode.Horizontal : LabelAutoSizeMode.None; }
+            set
+            {
+                // Vertical: the width stays, the text wraps.
+                AutoSize = value == LabelAutoSizeMode.Horizontal || value == LabelAutoSizeMode.Default;
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (Appearance.Image != null && Image == null)
+                Image = Appearance.Image;
+            base.OnPaint(e);
         }
     }
 
@@ -284,6 +369,17 @@ namespace DevExpress.XtraEditors
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
             Properties = new RepositoryItemComboBox(this);
+        }
+
+        public object EditValue
+        {
+            get { return SelectedItem ?? (Text.Length > 0 ? Text : null); }
+            set
+            {
+                SelectedItem = value;
+                if (SelectedItem == null && DropDownStyle != ComboBoxStyle.DropDownList)
+                    Text = Convert.ToString(value);
+            }
         }
 
         public RepositoryItemComboBox Properties { get; private set; }
@@ -431,6 +527,16 @@ namespace DevExpress.XtraEditors.Controls
         public int Add(object item)
         {
             return _comboBox.Items.Add(item);
+        }
+
+        public void AddRange(object[] items)
+        {
+            _comboBox.Items.AddRange(items);
+        }
+
+        public System.Collections.IEnumerator GetEnumerator()
+        {
+            return _comboBox.Items.GetEnumerator();
         }
 
         public void Clear()

@@ -293,6 +293,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsView
     {
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool ShowIndicator { get; set; }
         public bool ColumnAutoWidth { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
         public bool ShowGroupPanel { get; set; }
@@ -307,7 +309,36 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsCustomization
     {
+        public bool AllowColumnMoving { get; set; }
+        public bool AllowFilter { get; set; }
         public bool AllowGroup { get; set; }
+        public bool AllowQuickHideColumns { get; set; }
+        public bool AllowSort { get; set; }
+    }
+
+    public class GridOptionsFilter
+    {
+        public bool AllowColumnMRUFilterList { get; set; }
+        public bool AllowFilterEditor { get; set; }
+        public bool AllowMRUFilterList { get; set; }
+    }
+
+    public class GridOptionsFind
+    {
+        public bool AllowFindPanel { get; set; }
+        public bool ShowCloseButton { get; set; }
+    }
+
+    public class GridOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; }
+        public bool EnableFooterMenu { get; set; }
+        public bool EnableGroupPanelMenu { get; set; }
+    }
+
+    public class GridViewAppearances
+    {
+        public DevExpress.XtraScheduler.UI.AppearanceObject OddRow { get; private set; } = new DevExpress.XtraScheduler.UI.AppearanceObject();
     }
 
     public class GridOptionsBehavior
@@ -322,7 +353,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsSelection
     {
+        public bool EnableAppearanceFocusedCell { get; set; }
         public bool MultiSelect { get; set; }
+        public bool UseIndicatorForSelection { get; set; }
     }
 
     /// <summary>
@@ -359,7 +392,66 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsCustomization OptionsCustomization { get; private set; }
         public GridOptionsBehavior OptionsBehavior { get; private set; }
         public GridOptionsSelection OptionsSelection { get; private set; }
+        public GridOptionsFilter OptionsFilter { get; private set; } = new GridOptionsFilter();
+        public GridOptionsFind OptionsFind { get; private set; } = new GridOptionsFind();
+        public GridOptionsMenu OptionsMenu { get; private set; } = new GridOptionsMenu();
+        public GridViewAppearances Appearance { get; private set; } = new GridViewAppearances();
         public string NewItemRowText { get; set; }
+
+        /// <summary>
+        /// Writes the layout: each column's place, visibility and width, and the sorting.
+        /// </summary>
+        public void SaveLayoutToXml(string file)
+        {
+            CaptureWidths();
+            new System.Xml.Linq.XElement("Layout",
+                Columns.Select(c => new System.Xml.Linq.XElement("Column",
+                    new System.Xml.Linq.XAttribute("FieldName", c.FieldName ?? ""),
+                    new System.Xml.Linq.XAttribute("Visible", c.Visible),
+                    new System.Xml.Linq.XAttribute("VisibleIndex", c.VisibleIndex),
+                    new System.Xml.Linq.XAttribute("Width", c.Width))),
+                SortInfo.Select(i => new System.Xml.Linq.XElement("Sort",
+                    new System.Xml.Linq.XAttribute("FieldName", i.Column.FieldName ?? ""),
+                    new System.Xml.Linq.XAttribute("Order", i.SortOrder)))).Save(file);
+        }
+
+        /// <summary>
+        /// Reads a layout that SaveLayoutToXml wrote; columns not named in it stay as they are.
+        /// </summary>
+        public void RestoreLayoutFromXml(string file)
+        {
+            System.Xml.Linq.XElement layout = System.Xml.Linq.XDocument.Load(file).Root;
+            foreach (System.Xml.Linq.XElement saved in layout.Elements("Column"))
+            {
+                GridColumn column = Columns.FirstOrDefault(c => c.FieldName == (string)saved.Attribute("FieldName"));
+                if (column == null)
+                    continue;
+                column.Visible = (bool)saved.Attribute("Visible");
+                column.VisibleIndex = (int)saved.Attribute("VisibleIndex");
+                column.Width = (int)saved.Attribute("Width");
+            }
+            SortInfo.Clear();
+            foreach (System.Xml.Linq.XElement sort in layout.Elements("Sort"))
+            {
+                GridColumn column = Columns.FirstOrDefault(c => c.FieldName == (string)sort.Attribute("FieldName"));
+                if (column != null)
+                    SortInfo.Add(new GridColumnSortInfo(column, (ColumnSortOrder)Enum.Parse(typeof(ColumnSortOrder), (string)sort.Attribute("Order"))));
+            }
+            if (GridControl != null)
+                Populate();
+        }
+
+        private void CaptureWidths()
+        {
+            if (_grid == null)
+                return;
+            foreach (DataGridViewColumn shown in _grid.Columns)
+            {
+                var column = (GridColumn)shown.Tag;
+                column.Width = shown.Width;
+                column.VisibleIndex = shown.DisplayIndex;
+            }
+        }
 
         public event CellValueChangedEventHandler CellValueChanged;
         public event FocusedRowChangedEventHandler FocusedRowChanged;

@@ -26,6 +26,16 @@ namespace DevExpress.XtraScheduler.UI
     public class AppearanceOptions
     {
         public bool UseBackColor { get; set; }
+        public bool UseBorderColor { get; set; }
+        public bool UseImage { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class TextOptions
+    {
+        public DevExpress.Utils.HorzAlignment HAlignment { get; set; }
+        public DevExpress.Utils.VertAlignment VAlignment { get; set; }
+        public DevExpress.Utils.Trimming Trimming { get; set; }
     }
 
     public class AppearanceObject
@@ -33,9 +43,15 @@ namespace DevExpress.XtraScheduler.UI
         public AppearanceObject()
         {
             Options = new AppearanceOptions();
+            TextOptions = new TextOptions();
         }
 
         public System.Drawing.Color BackColor { get; set; }
+        public System.Drawing.Color BackColor2 { get; set; }
+        public System.Drawing.Color BorderColor { get; set; }
+        public System.Drawing.Image Image { get; set; }
+        public System.Drawing.ContentAlignment ImageAlign { get; set; }
+        public TextOptions TextOptions { get; private set; }
         public AppearanceOptions Options { get; private set; }
     }
 

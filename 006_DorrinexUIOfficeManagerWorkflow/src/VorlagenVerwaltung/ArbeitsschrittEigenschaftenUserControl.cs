@@ -50,6 +50,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
                 if (xElementProperties == null)
                 {
                     xElementProperties = new XElement(XmlStrings.Properties.XmlName());
+                    Arbeitsschritt.Add(xElementProperties);
                 }
 
                 xDocument = new XDocument(Arbeitsschritt);

@@ -626,7 +626,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
             // and it then counts as closable.
             dockPanel1_Container.Controls.Clear();
 
-            if (_workerThread != null && !_workerThread.IsAlive)
+            if (_workerThread != null && _workerThread.IsAlive)
             {
                 _workerThread.Join();
             }

@@ -341,6 +341,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
                 dialogResult = DialogResult.None;
                 return dialogResult;
             }
+            this.VorlagenBearbeitungUserControlBo.Name = vorlagenbezeichnung;
             string bereich = this.VorlagenBearbeitungUserControlBo.Bereich;
             string wfPath = "";
             string wfPathVor = "";
@@ -354,7 +355,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
             }
             // Example: wfPathVor "D:\Vor" and name "Abc" give "D:\Vor\Abc.xml", or
             // "D:\Vor\Abc.xmu" when Unterstützung is checked.
-            string fileNameWithouthPath = wfPathVor + "\\" + vorlagenbezeichnung;
+            string fileNameWithouthPath = Path.Combine(wfPathVor, vorlagenbezeichnung);
             String fileName = fileNameWithouthPath + dateiendung;
 
             String fileNameAlt = Path.GetFileName(this.VorlagenBearbeitungUserControlBo.WorkflowVorlage.Filename);
@@ -375,7 +376,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
                         // Yes keeps one template. The old file is deleted first, then saved under
                         // the new name. Its extension follows the Unterstützung box, not the old
                         // file, so "Abc.xmu" can become "Abd.xml".
-                        File.Delete(wfPathVor + "\\" + fileNameAlt);
+                        File.Delete(Path.Combine(wfPathVor, fileNameAlt));
                         this.VorlagenBearbeitungUserControlBo.SaveVorlage(fileName);
                     }
                     else

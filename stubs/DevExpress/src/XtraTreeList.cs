@@ -431,7 +431,7 @@ namespace DevExpress.XtraTreeList
             TreeListNode node = _focused;
             if (node == null || node.Data == null || !OptionsBehavior.Editable)
                 return;
-            foreach (TreeListColumn column in Columns.Where(c => c.Visible && c.OptionsColumn.AllowEdit).OrderBy(c => c.VisibleIndex).Skip(1))
+            foreach (TreeListColumn column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Skip(1).Where(c => c.OptionsColumn.AllowEdit))
             {
                 var e = new GetCustomNodeCellEditEventArgs(node, column) { RepositoryItem = column.ColumnEdit };
                 if (CustomNodeCellEdit != null)

@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.XtraTreeList;
+using Dorrinex.Framework.Base;
+using Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung;
+using Xunit;
+
+namespace Dorrinex.Tests
+{
+    public class WorkflowTemplateTests : IDisposable
+    {
+        private const string Template = @"<Workflow saveVorgang=""1"" autoCheck=""0"">
+  <Formeln><Formel>210</Formel></Formeln>
+  <Schluesselwoerter><Schluesselwort>Bilanz</Schluesselwort></Schluesselwoerter>
+  <Eigenschaften>
+    <Eigenschaft name=""Wirtschaftsjahr"" bereich=""Rechnungswesen"" vorbelegung=""$(START)"" />
+    <Eigenschaft name=""Prüfer"" bereich=""Rechnungswesen"" vorbelegung="""" />
+  </Eigenschaften>
+  <Worklist name=""Jahresabschluss"">
+    <fo name=""Vorbereitung"" open=""1"" vorgangskette=""0"">
+      <wi name=""Buchungen prüfen"" id=""BUCHEN"" prj=""FIBU""><Properties /></wi>
+    </fo>
+    <wi name=""Bilanzbericht erstellen"" id=""BERICHT"" prj=""BILANZ"" />
+  </Worklist>
+</Workflow>";
+
+        private readonly string _folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "workflow", "Rechnungswesen");
+
+        public WorkflowTemplateTests()
+        {
+            Directory.CreateDirectory(Path.Combine(_folder, "vorlagen"));
+            File.WriteAllText(Path.Combine(_folder, "Jahresabschluss.xml"), Template);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Path.GetDirectoryName(_folder), true);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        private VorlagenBearbeitungUserControl Open()
+        {
+            if (!ApplicationFactory.IsInitialized)
+                ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+            ApplicationFactory.Application.HandleLink("dorrinex-net://Dorrinex/UI/OfficeManager/Workflow/VorlagenVerwaltung#EditTemplate?filename="
+                + Uri.EscapeDataString(Path.Combine(_folder, "Jahresabschluss.xml")) + "&bereich=Rechnungswesen");
+            return Application.OpenForms.Cast<Form>().Select(TestHost.Find<VorlagenBearbeitungUserControl>).Last(v => v != null);
+        }
+
+        private static void Click(object owner, string item)
+        {
+            Field<DevExpress.XtraBars.BarItem>(owner, item).PerformClick();
+        }
+
+        private static TreeList Steps(ArbeitsschritteUserControl steps)
+        {
+            return Field<TreeList>(steps, "treeListArbeitsschritte");
+        }
+
+        private static void Focus(TreeList tree, string text)
+        {
+            tree.SelectedNode = AllNodes(((TreeView)tree).Nodes.Cast<TreeNode>()).First(n => n.Text.StartsWith(text));
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(System.Collections.Generic.IEnumerable<TreeNode> nodes)
+        {
+            return nodes.SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes.Cast<TreeNode>())));
+        }
+
+        [Fact]
+        public void TheEditorChangesAndSavesTheTemplate()
+        {
+            TestHost.Ui(() =>
+            {
+                VorlagenBearbeitungUserControl view = Open();
+                Assert.Equal("Jahresabschluss", Field<DevExpress.XtraEditors.TextEdit>(view, "textEditName").Text);
+
+                // General tab: a flag, a default, a formula and a keyword.
+                Field<CheckBox>(view, "checkEditAutoCheck").Checked = true;
+                TreeList eigenschaften = Field<TreeList>(view, "treeListEigenschaften");
+                Focus(eigenschaften, "Prüfer");
+                eigenschaften.ShowEditor();
+                ComboBox vorbelegung = eigenschaften.Controls.OfType<ComboBox>().Single();
+                vorbelegung.SelectedIndex = vorbelegung.Items.Cast<string>().ToList().IndexOf("Dynamische Belegung");
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(vorbelegung, new object[] { EventArgs.Empty });
+                using (new WhenShown(f => f.Text == "Tätigkeitsformel auswählen", f => { TestHost.Find<ListBox>(f).SelectedIndex = 3; f.DialogResult = DialogResult.OK; }))
+                    Field<Button>(view, "simpleButtonNeuK").PerformClick();
+                using (new WhenShown(f => f is SchluesselWortForm, f => { f.Controls.Find("textEdit1", true)[0].Text = "Anlagen"; Field<Button>(f, "simpleButtonOk").PerformClick(); }))
+                    Field<Button>(view, "simpleButtonNeuS").PerformClick();
+
+                // Steps tab: each of the five kinds, one moved up, one deleted.
+                Field<DevExpress.XtraTab.XtraTabControl>(view, "xtraTabControlEigenschaften").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(view, "xtraTabPageWorkitems");
+                var steps = Field<ArbeitsschritteUserControl>(view, "arbeitsschritteUserControl1");
+                TreeList tree = Steps(steps);
+                foreach (string kind in new[] { "Workitem", "Taetigkeit", "Pruefschritt", "Ordner", "Checkliste" })
+                {
+                    Focus(tree, "Bilanzbericht erstellen");
+                    Click(steps, "barButtonItemNeu" + kind);
+                    // A work item needs its action, picked in its editor.
+                    var editor = Field<Control>(steps, "dockPanel1_Container").Controls[0] as ArbeitsschrittEigenschaftenUserControl;
+                    if (editor != null)
+                        Focus(Field<TreeList>(editor, "treeListProgrammpunkte"), "Summen- und Saldenliste");
+                }
+                Focus(tree, "Bilanzbericht erstellen");
+                Click(steps, "barButtonItemNachUnten");
+                Focus(tree, "Buchungen prüfen");
+                using (var answers = new MessageBoxAnswers(DialogResult.Yes))
+                {
+                    Click(steps, "barButtonItemLoeschen");
+                    Assert.Single(answers.Texts);
+                }
+                Assert.Equal(DialogResult.OK, view.SaveVorlage());
+            });
+
+            XElement saved = XDocument.Load(Path.Combine(_folder, "vorlagen", "Jahresabschluss.xml")).Root;
+            Assert.Equal("1", (string)saved.Attribute("autoCheck"));
+            Assert.Equal(new[] { "210", "410" }, saved.Element("Formeln").Elements().Select(e => e.Value));
+            Assert.Equal(new[] { "Bilanz", "Anlagen" }, saved.Element("Schluesselwoerter").Elements().Select(e => e.Value));
+            Assert.Equal("$(AUTO)", (string)saved.Element("Eigenschaften").Elements().Last().Attribute("vorbelegung"));
+            Assert.Equal(new[] { "fo", "checklistitem", "wi", "fo", "pruefung-manuell", "fragestellung", "wi" },
+                saved.Element("Worklist").Elements().Select(e => e.Name.LocalName));
+            Assert.Empty(saved.Element("Worklist").Element("fo").Elements());
+            XElement neu = saved.Element("Worklist").Elements("wi").Last();
+            Assert.Equal(new[] { "Summen- und Saldenliste", "SUSA", "FIBU" }, new[] { (string)neu.Attribute("name"), (string)neu.Attribute("id"), (string)neu.Attribute("prj") });
+        }
+
+        [Fact]
+        public void TheNameIsCheckedAndNamesTheFileByItsKind()
+        {
+            TestHost.Ui(() =>
+            {
+                VorlagenBearbeitungUserControl view = Open();
+                var name = Field<DevExpress.XtraEditors.TextEdit>(view, "textEditName");
+                using (var answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.OK))
+                {
+                    name.Text = "";
+                    Assert.Equal(DialogResult.None, view.SaveVorlage());
+                    name.Text = "Abschluss/2026";
+                    Assert.Equal(DialogResult.None, view.SaveVorlage());
+                    Assert.Equal(new[] { "Sie haben keinen Namen eingegeben.", "Die Vorgangsbezeichnung enthält ungültige Zeichen.Bitte korrigieren Sie die Bezeichnung." }, answers.Texts);
+                }
+                name.Text = "Abschluss 2026";
+                Field<CheckBox>(view, "checkEditUnterstuetzung").Checked = true;
+                Assert.Equal(DialogResult.OK, view.SaveVorlage());
+                Assert.Equal("Abschluss 2026", view.VorlagenBearbeitungUserControlBo.WorkflowVorlage.Name);
+            });
+            Assert.Equal(new[] { "Abschluss 2026.xmu" }, Directory.GetFiles(Path.Combine(_folder, "vorlagen")).Select(Path.GetFileName));
+        }
+    }
+}

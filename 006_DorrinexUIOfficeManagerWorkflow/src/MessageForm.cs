@@ -126,8 +126,8 @@ namespace Dorrinex.UI.OfficeManager.Workflow
 
                     this.CancelButton = btn1;
                     this.AcceptButton = btn2;
-                    // Here the leftmost button returns Cancel, not Abort, and Escape triggers it.
-                    btn1.DialogResult = DialogResult.Cancel;
+                    // Escape triggers the leftmost button, which returns Abort.
+                    btn1.DialogResult = DialogResult.Abort;
                     btn2.DialogResult = DialogResult.Retry;
                     btn3.DialogResult = DialogResult.Ignore;
 

@@ -93,7 +93,16 @@ namespace Dorrinex.UI.OfficeManager.Workflow
             }
             else
             {
-                int fehler = ConvertStringToPeriode(value, ref date);
+                int fehler;
+                try
+                {
+                    fehler = ConvertStringToPeriode(value, ref date);
+                }
+                catch (Exception exception) when (exception is FormatException || exception is ArgumentOutOfRangeException || exception is OverflowException)
+                {
+                    // Neither month and year nor a month of the current year: no period.
+                    return false;
+                }
                 // Format erkannt ?
 
                 if (fehler == 1)
@@ -148,9 +157,9 @@ namespace Dorrinex.UI.OfficeManager.Workflow
                 // Ist das Jahr 2-stellig ?  - evt. Jahrtausendwechsel beachten !
                 if ((_Jahr < 1000) && (_Jahr > 0))   // angabe als JJ statt JJJJ
                 {
-                    // Two-digit years pivot at 15: "7.96" gives 07.1996, "5.14" gives 05.2014,
-                    // "5.15" gives 05.1915.
-                    if (_Jahr < 15)
+                    // Two-digit years follow the culture's window (up to 2029 by default): "7.96"
+                    // gives 07.1996, "5.24" gives 05.2024.
+                    if (2000 + _Jahr <= System.Globalization.CultureInfo.CurrentCulture.Calendar.TwoDigitYearMax)
                     {
                         _Jahr = 2000 + _Jahr;
                     }
@@ -206,7 +215,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow
                     {
                         if (_Monat != 0 || day != 0)    // angabe als JJ statt JJJJ
                         {
-                            if (_Jahr < 15)
+                            if (2000 + _Jahr <= System.Globalization.CultureInfo.CurrentCulture.Calendar.TwoDigitYearMax)
                             {
                                 _Jahr = 2000 + _Jahr;
                             }
@@ -247,7 +256,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow
 
             bool fehler = false;
 
-            if (periode.Month < 1 && periode.Month > 15)
+            if (periode.Month < 1 || periode.Month > 12)
                 fehler = true;
 
             if (periode.Year < 0)

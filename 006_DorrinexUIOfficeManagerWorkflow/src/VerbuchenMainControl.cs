@@ -11,7 +11,8 @@ using Dorrinex.Framework.Base;
 namespace Dorrinex.UI.OfficeManager.Workflow
 {
     /// <summary>
-    /// The booking of a workflow's measured times: the tree of the process and its times, the
+    /// The booking of a workflow's measured times (without one, of all the workflows loaded): the
+    /// tree of the processes and their times, the
     /// staff member who books (the one whose BBS user is the program's user) and whether the
     /// service recording starts afterwards.
     /// </summary>
@@ -32,6 +33,11 @@ namespace Dorrinex.UI.OfficeManager.Workflow
         }
 
         public IWorkflow Workflow { get; set; }
+
+        private System.Collections.Generic.List<IWorkflow> Workflows
+        {
+            get { return Workflow != null ? new System.Collections.Generic.List<IWorkflow> { Workflow } : WorkflowFactory.WorkflowManager.GetLoadedWorkflowsCollection(); }
+        }
         public bool AlreadyBooked { get; set; }
 
         public bool StarteLeistungsErfassung
@@ -65,14 +71,14 @@ namespace Dorrinex.UI.OfficeManager.Workflow
         /// </summary>
         public bool ZeitenVerbuchen
         {
-            get { return !AlreadyBooked && Workflow != null && Workflow.WorkflowZeiten != null && Workflow.WorkflowZeiten.Zeiten.Any(z => z.Dauer > TimeSpan.Zero); }
+            get { return !AlreadyBooked && Workflows.Any(w => w.WorkflowZeiten != null && w.WorkflowZeiten.Zeiten.Any(z => z.Dauer > TimeSpan.Zero)); }
         }
 
         public void BuildUp()
         {
             var nodes = new WorkflowZeitenTreeNodes();
-            if (Workflow != null)
-                nodes.Add(new WorkflowZeitenTreeNodeVorgang(Workflow.WorkflowZeiten));
+            foreach (IWorkflow workflow in Workflows)
+                nodes.Add(new WorkflowZeitenTreeNodeVorgang(workflow.WorkflowZeiten));
             _zeiten.DataSource = nodes;
             _zeiten.ExpandAll();
         }
@@ -84,7 +90,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow
         {
             if (!ZeitenVerbuchen)
                 return false;
-            Workflow.SaveVorgangsStatistik();
+            Workflows.ForEach(w => w.SaveVorgangsStatistik());
             AlreadyBooked = true;
             return true;
         }

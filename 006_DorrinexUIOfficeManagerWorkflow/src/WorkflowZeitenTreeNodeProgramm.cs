@@ -203,12 +203,15 @@ namespace Dorrinex.UI.OfficeManager.Workflow
 
             if (column == FieldNameDauer)
             {
+                SetDauer(System.Convert.ToString(value));
             }
             else if (column == FieldNameProduktiv)
             {
+                SetProduktiv(System.Convert.ToBoolean(value));
             }
             else if (column == FieldNameTaetigkeit)
             {
+                SetAktuelleTaetigkeit(System.Convert.ToString(value));
             }
         }
 

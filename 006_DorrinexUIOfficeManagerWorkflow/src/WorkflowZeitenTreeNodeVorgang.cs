@@ -97,6 +97,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow
                     break;
 
                 case FieldNamePeriode:
+                    SetPeriode(value != null ? value.ToString() : "");
                     break;
 
                 default:

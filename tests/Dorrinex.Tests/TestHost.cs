@@ -131,9 +131,13 @@ namespace Dorrinex.Tests
         public List<string> Captions { get; } = new List<string>();
         public List<string> Texts { get; } = new List<string>();
 
+        public Exception Error { get; private set; }
+
         public void Dispose()
         {
             _timer.Dispose();
+            if (Error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(Error).Throw();
         }
     }
 }
@@ -156,14 +160,27 @@ namespace Dorrinex.Tests
                 if (form == null)
                     return;
                 _timer.Stop();
-                action(form);
+                try
+                {
+                    action(form);
+                }
+                catch (Exception exception)
+                {
+                    // The code under test goes on; the test sees what went wrong in its window.
+                    Error = exception;
+                    form.Close();
+                }
             };
             _timer.Start();
         }
 
+        public Exception Error { get; private set; }
+
         public void Dispose()
         {
             _timer.Dispose();
+            if (Error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(Error).Throw();
         }
     }
 }

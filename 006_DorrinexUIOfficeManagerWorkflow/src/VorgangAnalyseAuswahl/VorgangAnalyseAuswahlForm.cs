@@ -275,11 +275,10 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorgangAnalyseAuswahl
 			}
 			else if (!String.IsNullOrEmpty(this.textEditPeriodeBis.Text) && !String.IsNullOrEmpty(this.textEditPeriodeVon.Text))
 			{
-				// ParseExact with a null provider uses the current culture and expects a literal
-				// dot between month and year. The edit mask's "/" stands for the culture's date
-				// separator, so the two agree only where that separator is ".".
-				DateTime dVonDatum = DateTime.ParseExact(this.textEditPeriodeVon.Text,"MM.yyyy",null);
-				DateTime dBisDatum = DateTime.ParseExact(this.textEditPeriodeBis.Text,"MM.yyyy",null);
+				// ParseExact with a null provider uses the current culture; the "/" of the format, as
+				// of the edit mask, stands for the culture's date separator.
+				DateTime dVonDatum = DateTime.ParseExact(this.textEditPeriodeVon.Text,"MM/yyyy",null);
+				DateTime dBisDatum = DateTime.ParseExact(this.textEditPeriodeBis.Text,"MM/yyyy",null);
 				if (dVonDatum > dBisDatum)
 				{
 					bResult = false;

@@ -278,6 +278,11 @@ namespace DevExpress.XtraBars
         /// </summary>
         public void EndInit()
         {
+            // Dock controls without a side take theirs in the order top, bottom, left, right.
+            var sides = new[] { DockStyle.Top, DockStyle.Bottom, DockStyle.Left, DockStyle.Right };
+            for (int i = 0; i < DockControls.Count && i < sides.Length; i++)
+                if (DockControls[i].Dock == DockStyle.None)
+                    DockControls[i].Dock = sides[i];
             foreach (Bar bar in Bars)
             {
                 bar.Manager = this;
@@ -294,6 +299,8 @@ namespace DevExpress.XtraBars
                 dock.Height = strip.PreferredSize.Height;
                 dock.Controls.Add(strip);
             }
+            foreach (BarDockControl dock in DockControls.Where(d => d.Controls.Count == 0))
+                dock.Size = System.Drawing.Size.Empty;
         }
 
         private ToolStripItem CreateToolStripItem(BarItem item)

@@ -404,6 +404,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SaveLayoutToXml(string file)
         {
             CaptureWidths();
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(file)));
             new System.Xml.Linq.XElement("Layout",
                 Columns.Select(c => new System.Xml.Linq.XElement("Column",
                     new System.Xml.Linq.XAttribute("FieldName", c.FieldName ?? ""),

@@ -80,3 +80,55 @@ namespace Dorrinex.Business.Global.OfficeManager.Base
         }
     }
 }
+
+namespace Dorrinex.Business.Global.OfficeManager.Workflow
+{
+    /// <summary>
+    /// A running process with the times measured in it. Its statistics go to the data file
+    /// "vorgangsstatistik.xml" of the data folder: a &lt;Vorgang name periode status benutzer&gt; a
+    /// save, with a &lt;Zeit tag von bis dauer produktiv programm taetigkeit/&gt; a time.
+    /// </summary>
+    public class Workflow : IWorkflow
+    {
+        public Workflow(WorkflowZeiten zeiten)
+        {
+            WorkflowZeiten = zeiten;
+        }
+
+        public WorkflowZeiten WorkflowZeiten { get; private set; }
+
+        public bool HasTimerList
+        {
+            get { return WorkflowZeiten.Zeiten.Count > 0; }
+        }
+
+        public void SaveVorgangsStatistik()
+        {
+            string file = System.IO.Path.Combine(Dorrinex.Configuration.IniAccess.DataFolder, "vorgangsstatistik.xml");
+            var statistik = System.IO.File.Exists(file) ? System.Xml.Linq.XDocument.Load(file).Root : new System.Xml.Linq.XElement("Vorgangsstatistik");
+            statistik.Add(new System.Xml.Linq.XElement("Vorgang",
+                new System.Xml.Linq.XAttribute("name", WorkflowZeiten.Name ?? ""),
+                new System.Xml.Linq.XAttribute("periode", WorkflowZeiten.Periode == DateTime.MinValue ? "" : WorkflowZeiten.Periode.ToString("MM.yyyy")),
+                new System.Xml.Linq.XAttribute("status", WorkflowZeiten.VorgangsStatus),
+                new System.Xml.Linq.XAttribute("benutzer", Dorrinex.Framework.Base.ApplicationFactory.IsInitialized ? Dorrinex.Framework.Base.ApplicationFactory.Application.UserName : Environment.UserName),
+                WorkflowZeiten.Zeiten.Select(z => new System.Xml.Linq.XElement("Zeit",
+                    new System.Xml.Linq.XAttribute("tag", z.Tag.ToString("yyyy-MM-dd")),
+                    new System.Xml.Linq.XAttribute("von", z.Von.ToString("HH:mm")),
+                    new System.Xml.Linq.XAttribute("bis", z.Bis.ToString("HH:mm")),
+                    new System.Xml.Linq.XAttribute("dauer", z.Dauer.ToString(@"hh\:mm")),
+                    new System.Xml.Linq.XAttribute("produktiv", z.Produktiv),
+                    new System.Xml.Linq.XAttribute("programm", z.Programm ?? ""),
+                    new System.Xml.Linq.XAttribute("taetigkeit", z.AktuelleTaetigkeit == null ? "" : z.AktuelleTaetigkeit.ToString())))));
+            statistik.Save(file);
+        }
+
+        public void ClearTimer()
+        {
+            WorkflowZeiten.Zeiten.Clear();
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,186 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using Dorrinex.Business.Global.OfficeManager.Base;
+using Dorrinex.Business.Global.OfficeManager.Workflow;
+using Dorrinex.Business.Kanzlei.Base;
+using Dorrinex.UI.OfficeManager.Workflow;
+using Dorrinex.UI.OfficeManager.Workflow.VorgangAnalyseAuswahl;
+using Xunit;
+
+namespace Dorrinex.Tests
+{
+    public class WorkflowDialogTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// A click on the button, as the user's.
+        /// </summary>
+        private static void Press(Button button)
+        {
+            typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        private static Workflow Vorgang(string name)
+        {
+            var zeiten = new WorkflowZeiten { Name = name, Periode = new DateTime(2026, 11, 1), VorgangsStatus = VorgangsStatus.InBearbeitung };
+            zeiten.Zeiten.Add(new WorkflowZeitItem { Tag = new DateTime(2026, 12, 1), Von = new DateTime(2026, 12, 1, 9, 0, 0), Bis = new DateTime(2026, 12, 1, 10, 30, 0),
+                Dauer = TimeSpan.FromMinutes(90), Produktiv = true, Programm = "FIBU", AktuelleTaetigkeit = new TaetigkeitdatenItem { Nr = 100, LfdNr = 1, Bezeichnung = "Buchen" } });
+            return new Workflow(zeiten);
+        }
+
+        /// <summary>
+        /// Books the times in the dialog, where the booking is obligatory, and returns the
+        /// statistics written.
+        /// </summary>
+        private static void BookedTimesAreSaved()
+        {
+            string file = Path.Combine(Dorrinex.Configuration.IniAccess.DataFolder, "vorgangsstatistik.xml");
+            File.Delete(file);
+            if (!Dorrinex.Framework.Base.ApplicationFactory.IsInitialized)
+                Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+            Action<Form> book = f => Field<DevExpress.XtraBars.BarItem>(f, "barButtonItemVerbuchen").PerformClick();
+
+            Workflow jahresabschluss = Vorgang("Jahresabschluss");
+            using (new WhenShown(f => f is ZeitenVerbuchenForm, book))
+                ZeitenVerbuchenForm.ShowZeitenVerbuchen(null, jahresabschluss);
+            Assert.Empty(jahresabschluss.WorkflowZeiten.Zeiten);
+
+            WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Lohn"));
+            WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Umsatzsteuer"));
+            using (new WhenShown(f => f is ZeitenVerbuchenForm, book))
+                ZeitenVerbuchenForm.ShowZeitenVerbuchen(null);
+            Assert.Empty(WorkflowFactory.WorkflowManager.GetLoadedWorkflowsCollection());
+
+            XElement[] saved = XDocument.Load(file).Root.Elements("Vorgang").ToArray();
+            Assert.Equal(new[] { "Jahresabschluss", "Lohn", "Umsatzsteuer" }, saved.Select(v => (string)v.Attribute("name")));
+            XElement zeit = saved[0].Element("Zeit");
+            Assert.Equal(new[] { "11.2026", "01:30", "100/1 Buchen" }, new[] { (string)saved[0].Attribute("periode"), (string)zeit.Attribute("dauer"), (string)zeit.Attribute("taetigkeit") });
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void TheTimesAreBookedInTheDialogWhereBookingIsObligatory()
+        {
+            TestHost.WithSetting("Leistungserfassung:Obligatorisch", "true", () => TestHost.Ui(BookedTimesAreSaved));
+        }
+
+        [Fact]
+        public void PeriodsAreReadInEachFormAndMonthsChecked()
+        {
+            Type periodeType = typeof(ZeitenVerbuchenForm).Assembly.GetType("Dorrinex.UI.OfficeManager.Workflow.Periode");
+            var validate = periodeType.GetMethod("ValidatePeriode", new[] { typeof(string), periodeType.MakeByRefType() });
+            Func<string, string> periode = text =>
+            {
+                var arguments = new object[] { text, null };
+                return (bool)validate.Invoke(null, arguments) ? arguments[1].ToString() : null;
+            };
+            int jahr = DateTime.Now.Year;
+            Assert.Equal(new[] { "03.2026", "03.2024", "07.1996", "03.2026", "05." + jahr, "12." + jahr },
+                new[] { "03.2026", "3.24", "7.96", "032026", "5", "12" }.Select(periode).ToArray());
+            Assert.Equal(new string[] { null, null, null, null }, new[] { "13.2026", "0026", "ab.cd", " " }.Select(periode).ToArray());
+        }
+
+        [Fact]
+        public void TheAnalysisSelectionChecksItsInputAndBuildsTheLink()
+        {
+            TestHost.Ui(() =>
+            {
+                if (!Dorrinex.Framework.Base.ApplicationFactory.IsInitialized)
+                    Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+                // The areas offered are the workflow folder's.
+                string bereich = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "workflow", "Steuern");
+                Directory.CreateDirectory(bereich);
+                var form = new VorgangAnalyseAuswahlForm();
+                Directory.Delete(Path.GetDirectoryName(bereich), true);
+                var answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.OK);
+                using (new WhenShown(f => f == form, f =>
+                {
+                    var ok = Field<Button>(form, "simpleButtonOK");
+                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantVon").Text = "10003";
+                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantBis").Text = "10001";
+                    Press(ok);
+                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantBis").Text = "10003";
+                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeBis").Text = new DateTime(2026, 3, 1).ToString("MM/yyyy");
+                    Press(ok);
+                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeVon").Text = new DateTime(2026, 1, 1).ToString("MM/yyyy");
+                    foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in Field<DevExpress.XtraEditors.CheckedListBoxControl>(form, "checkedListBoxControlMitarbeiter").Items)
+                        item.CheckState = CheckState.Unchecked;
+                    Press(ok);
+                    Assert.Null(form.HandleLinkUri);
+                    Press(Field<Button>(form, "simpleButtonAlleMitarbeiter"));
+                    Press(Field<Button>(form, "simpleButtonAlle"));
+                    Press(ok);
+                }))
+                using (answers)
+                    form.ShowDialog();
+                Assert.Equal(new[] { "Von-Wert größer als Bis-Wert (Mandantenausawahl)", "Fehlender Von-Wert (Periodenauswahl)", "Sie müssen mindestens einen Mitarbeiter selektieren." }, answers.Texts);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.StartsWith("dorrinex-net://Dorrinex/App/Global/Workflow/Analyse?mandant=10003-10003?mitarbeiter=7;12?status=offen-erledigt?periode=", form.HandleLinkUri);
+                Assert.Contains("?bereich=Steuern?ansicht=Standard#Selektion", form.HandleLinkUri);
+                Assert.Equal(string.Format("{0:d}-{1:d}", new DateTime(2026, 1, 1), new DateTime(2026, 3, 31)), form.PeriodenSelektion);
+                Assert.EndsWith("#Selektion", form.HandleLinkUri);
+            });
+        }
+
+        [Fact]
+        public void AViewKeepsTheGridLayout()
+        {
+            TestHost.Ui(() =>
+            {
+                var grid = new GridView();
+                grid.Columns.AddRange(new[] { new GridColumn { FieldName = "Mandant", Visible = true, VisibleIndex = 0, Width = 80 },
+                    new GridColumn { FieldName = "Status", Visible = true, VisibleIndex = 1, Width = 120 } });
+                new GridControl { MainView = grid };
+                grid.SortInfo.Add(new GridColumnSortInfo(grid.Columns[1], DevExpress.Data.ColumnSortOrder.Descending));
+                VorgangAnalyseAuswahlBO.SaveAnsicht("Offene Vorgänge", grid);
+                VorgangAnalyseAuswahlBO.SaveAnsicht("__Current__", grid);
+
+                grid.Columns[0].Width = 10;
+                grid.Columns[1].Visible = false;
+                grid.SortInfo.Clear();
+                VorgangAnalyseAuswahlBO.LoadAnsicht("Offene Vorgänge", grid);
+                Assert.Equal(new object[] { 80, true, "Status", DevExpress.Data.ColumnSortOrder.Descending },
+                    new object[] { grid.Columns[0].Width, grid.Columns[1].Visible, grid.SortInfo.Single().Column.FieldName, grid.SortInfo.Single().SortOrder });
+                Assert.Contains("Offene Vorgänge", VorgangAnalyseAuswahlBO.ListAnsichten());
+                Assert.DoesNotContain("__Current__", VorgangAnalyseAuswahlBO.ListAnsichten());
+                Assert.True(VorgangAnalyseAuswahlBO.ExistCurrentView());
+                Directory.Delete(VorgangAnalyseAuswahlBO.GetProfilePath(VorgangAnalyseAuswahlBO.ProfilePathType.Ansicht), true);
+            });
+        }
+
+        [Fact]
+        public void TheMessageAnswersWithTheButtonPressed()
+        {
+            TestHost.Ui(() =>
+            {
+                Func<MessageBoxButtons, string, DialogResult> press = (buttons, button) =>
+                {
+                    string details = null;
+                    using (new WhenShown(f => f is MessageForm, f =>
+                    {
+                        details = Field<DevExpress.XtraEditors.MemoEdit>(f, "txtDetails").Text;
+                        Press(Field<Button>(f, button));
+                    }))
+                    {
+                        DialogResult result = MessageForm.ShowMessage(null, "Der Vorgang ist gesperrt.", "Gesperrt von ADMIN", buttons, MessageBoxIcon.Warning);
+                        Assert.Equal("Gesperrt von ADMIN", details);
+                        return result;
+                    }
+                };
+                Assert.Equal(new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore, DialogResult.Yes, DialogResult.Cancel, DialogResult.OK },
+                    new[] { press(MessageBoxButtons.AbortRetryIgnore, "btn1"), press(MessageBoxButtons.AbortRetryIgnore, "btn2"), press(MessageBoxButtons.AbortRetryIgnore, "btn3"),
+                        press(MessageBoxButtons.YesNoCancel, "btn1"), press(MessageBoxButtons.OKCancel, "btn3"), press(MessageBoxButtons.OK, "btn3") });
+            });
+        }
+    }
+}

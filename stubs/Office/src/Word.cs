@@ -1,0 +1,82 @@
+// Stand-in for Word's object model (Microsoft.Office.Interop.Word), the Office ribbon and add-in
+// types (Microsoft.Office.Core): an in-memory application
+// with its active document; Run records each macro asked for with its arguments.
+using System;
+using System.Collections.Generic;
+
+namespace Microsoft.Office.Interop.Word
+{
+    public class Document
+    {
+        public string FullName { get; set; }
+
+        public string Path
+        {
+            get { return System.IO.Path.GetDirectoryName(FullName); }
+        }
+    }
+
+    public class Application
+    {
+        public Application()
+        {
+            Runs = new List<object[]>();
+        }
+
+        /// <summary>
+        /// The active document; none while no document is open.
+        /// </summary>
+        public Document ActiveDocument { get; set; }
+
+        public string PathSeparator
+        {
+            get { return System.IO.Path.DirectorySeparatorChar.ToString(); }
+        }
+
+        /// <summary>
+        /// The macros asked for, each with its arguments.
+        /// </summary>
+        public List<object[]> Runs { get; private set; }
+
+        /// <summary>
+        /// The answer the macros give, by macro name (none: an empty answer).
+        /// </summary>
+        public Dictionary<string, object> Answers { get; } = new Dictionary<string, object>();
+
+        public object Run(string macroName, params object[] args)
+        {
+            var run = new object[args.Length + 1];
+            run[0] = macroName;
+            args.CopyTo(run, 1);
+            Runs.Add(run);
+            object answer;
+            return Answers.TryGetValue(macroName, out answer) ? answer : null;
+        }
+    }
+}
+
+namespace Microsoft.Office.Core
+{
+    public interface IRibbonExtensibility
+    {
+        string GetCustomUI(string RibbonID);
+    }
+
+    public interface IRibbonUI
+    {
+        void Invalidate();
+        void InvalidateControl(string ControlID);
+    }
+
+    public interface IRibbonControl
+    {
+        string Id { get; }
+        object Context { get; }
+        string Tag { get; }
+    }
+
+    public class COMAddIn
+    {
+        public object Object { get; set; }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using System.Xml.Linq;
+using Dorrinex.App.AddIns.Word;
+using Microsoft.Office.Core;
+using Xunit;
+
+namespace Dorrinex.Tests
+{
+    public class WordAddInTests
+    {
+        private sealed class RibbonControl : IRibbonControl
+        {
+            public string Id { get; set; }
+            public object Context { get; set; }
+            public string Tag { get; set; }
+        }
+
+        [Fact]
+        public void WordConnectsTheAddInAndReadsItsRibbon()
+        {
+            var word = new Microsoft.Office.Interop.Word.Application();
+            var addIn = new COMAddIn();
+            var connect = new Dorrinex.App.AddIns.Word.Connect();
+            Array custom = new object[0];
+            // Word loads it after its start (ext_cm_AfterStartup, 0).
+            connect.OnConnection(word, default, addIn, ref custom);
+            Assert.IsType<COMAddInUtilities>(addIn.Object);
+
+            XElement ribbon = XDocument.Parse(((IRibbonExtensibility)connect).GetCustomUI("Microsoft.Word.Document")).Root;
+            XNamespace ui = "http://schemas.microsoft.com/office/2006/01/customui";
+            string[] buttons = ribbon.Descendants(ui + "button").Select(b => (string)b.Attribute("id")).ToArray();
+            Assert.Contains("BtReportRefresh", buttons);
+            // Every button's action is a report function.
+            Assert.All(buttons.Where(b => b != "BtReportRefresh"), b => Assert.NotNull(typeof(RibbonFunctionsBericht).GetMethod("On" + b)));
+
+            // Without a document the report functions stay disabled; the action runs its macro.
+            Assert.False(connect.GetEnabled(new RibbonControl { Id = "BtJw" }));
+            connect.OnAction(new RibbonControl { Id = "BtJw" });
+            Assert.Equal("BILANZex.dot!Jahreswechsel", word.Runs.Single()[0]);
+            connect.OnDisconnection(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+        }
+    }
+}

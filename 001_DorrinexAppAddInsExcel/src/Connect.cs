@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 
 using Extensibility;
 using Microsoft.Office.Core;
-using Excel = Microsoft.Office.Interop.Excel;
 
 using com = System.Runtime.InteropServices.ComTypes;
 using win = System.Windows.Forms;
@@ -20,6 +19,10 @@ using Dorrinex.App.AddIns.Excel.Properties;
 
 namespace Dorrinex.App.AddIns.Excel
 {
+	// Inside the namespace, so that "Excel" names the object model, not this namespace.
+	using Excel = Microsoft.Office.Interop.Excel;
+	using PictureConverter = Dorrinex.App.AddIns.Word.PictureConverter;
+
 	/// <summary>
 	///   The object for implementing an Add-in.
 	///   The name of the class must be the same as the value you set on the Programmatic ID box of the Register for COM Interop of your project

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Dorrinex.Connect;
 using Dorrinex.Connect.ATools;
-using Dorrinex.Tools;
 using Microsoft.Office.Interop.Excel;
 
 namespace Dorrinex.App.AddIns.Excel

@@ -40,5 +40,30 @@ namespace Dorrinex.Tests
             Assert.Equal("BILANZex.dot!Jahreswechsel", word.Runs.Single()[0]);
             connect.OnDisconnection(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
         }
+
+        [Fact]
+        public void ExcelConnectsTheAddInWhoseRibbonNamesItsCallbacks()
+        {
+            var excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
+            var addIn = new COMAddIn();
+            var connect = new Dorrinex.App.AddIns.Excel.Connect();
+            Array custom = new object[0];
+            connect.OnConnection(excel, default, addIn, ref custom);
+            Assert.IsType<Dorrinex.App.AddIns.Excel.AddinUtilities>(addIn.Object);
+
+            // GetCustomUI asks the main program's COM objects for the OneClick status first, which
+            // Mono can't create; the ribbon it hands out is this resource.
+            XElement ribbon;
+            using (var stream = typeof(Dorrinex.App.AddIns.Excel.Connect).Assembly.GetManifestResourceStream("Dorrinex.App.AddIns.Excel.DorrinexRibbon.xml"))
+                ribbon = XDocument.Load(stream).Root;
+            string[] callbacks = ribbon.DescendantsAndSelf().Attributes().Where(a => a.Name.LocalName.StartsWith("on") || a.Name.LocalName.StartsWith("get") || a.Name.LocalName == "loadImage")
+                .Select(a => a.Value).Distinct().ToArray();
+            Assert.All(callbacks, c => Assert.NotNull(typeof(Dorrinex.App.AddIns.Excel.Connect).GetMethod(c)));
+
+            // Excel shutting down unloads the Office-Manager add-in.
+            excel.AddIns.Add("/opt/dorrinex/aoffice.xla").Installed = true;
+            connect.OnBeginShutdown(ref custom);
+            Assert.Empty(excel.AddIns.Cast<Microsoft.Office.Interop.Excel.AddIn>());
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Word's object model (Microsoft.Office.Interop.Word), the Office ribbon and add-in
-// types (Microsoft.Office.Core): an in-memory application
+// types (Microsoft.Office.Core), Extensibility's disconnect modes and stdole's picture: an in-memory application
 // with its active document; Run records each macro asked for with its arguments.
 using System;
 using System.Collections.Generic;
@@ -78,5 +78,30 @@ namespace Microsoft.Office.Core
     public class COMAddIn
     {
         public object Object { get; set; }
+    }
+}
+
+namespace Extensibility
+{
+    /// <summary>
+    /// Why the host disconnects an add-in.
+    /// </summary>
+    public enum ext_DisconnectMode
+    {
+        ext_dm_HostShutdown = 0,
+        ext_dm_UserClosed = 1,
+        ext_dm_UISetupComplete = 2,
+        ext_dm_SolutionClosed = 3,
+    }
+}
+
+namespace stdole
+{
+    /// <summary>
+    /// A picture as OLE hands it over (the ribbon's images). The NuGet package stdole brings its
+    /// own Extensibility types, which clash with the add-ins' own.
+    /// </summary>
+    public interface IPictureDisp
+    {
     }
 }

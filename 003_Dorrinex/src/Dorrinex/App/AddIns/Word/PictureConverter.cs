@@ -8,7 +8,7 @@ namespace Dorrinex.App.AddIns.Word
     /// Subclasses AxHost only to reach its protected static conversion helpers; no control is ever
     /// created from it.
     /// </summary>
-    internal class PictureConverter : AxHost
+    public class PictureConverter : AxHost
     {
         private PictureConverter() : base(string.Empty) { }
 

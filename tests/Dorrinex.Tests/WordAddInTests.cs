@@ -71,7 +71,16 @@ namespace Dorrinex.Tests
             Assert.IsType<Dorrinex.App.AddIns.Excel.AddinUtilities>(addIn.Object);
 
             // GetCustomUI asks the main program's COM objects for the OneClick status first, which
-            // Mono can't create; the ribbon it hands out is this resource.
+            // Mono can't create by CLSID: the code's own message, then the exception.
+            TestHost.Ui(() =>
+            {
+                using (var answers = new MessageBoxAnswers(System.Windows.Forms.DialogResult.OK))
+                {
+                    Assert.Throws<PlatformNotSupportedException>(() => ((IRibbonExtensibility)connect).GetCustomUI("Microsoft.Excel.Workbook"));
+                    Assert.StartsWith("Es ist ein Fehler beim Ermitteln Pfades für das Excel-AddIn aufgetreten", answers.Texts.Single());
+                }
+            });
+            // The ribbon it hands out is this resource.
             XElement ribbon;
             using (var stream = typeof(Dorrinex.App.AddIns.Excel.Connect).Assembly.GetManifestResourceStream("Dorrinex.App.AddIns.Excel.DorrinexRibbon.xml"))
                 ribbon = XDocument.Load(stream).Root;

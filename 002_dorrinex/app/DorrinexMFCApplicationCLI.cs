@@ -23,7 +23,7 @@ namespace Dorrinex.CLI.Application
             // The views call their services on the UI thread and wait there for the answer. Mono's
             // WCF client continues a call through the thread's synchronization context, which a
             // waiting UI thread never serves: so the UI thread gets none.
-            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
         }
 
         public string DatabaseConfiguration

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -34,9 +35,9 @@ namespace Dorrinex.UI.OfficeManager.Workflow
 
         public IWorkflow Workflow { get; set; }
 
-        private System.Collections.Generic.List<IWorkflow> Workflows
+        private List<IWorkflow> Workflows
         {
-            get { return Workflow != null ? new System.Collections.Generic.List<IWorkflow> { Workflow } : WorkflowFactory.WorkflowManager.GetLoadedWorkflowsCollection(); }
+            get { return Workflow != null ? new List<IWorkflow> { Workflow } : WorkflowFactory.WorkflowManager.GetLoadedWorkflowsCollection(); }
         }
         public bool AlreadyBooked { get; set; }
 

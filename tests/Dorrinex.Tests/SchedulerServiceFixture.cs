@@ -100,8 +100,7 @@ namespace Dorrinex.Tests
         /// </summary>
         public static void Click(SchedulerControl view, string item)
         {
-            ((DevExpress.XtraBars.BarItem)typeof(SchedulerControl).GetField(item, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .GetValue(view)).PerformClick();
+            TestHost.Field<DevExpress.XtraBars.BarItem>(view, item).PerformClick();
         }
 
         /// <summary>
@@ -121,8 +120,7 @@ namespace Dorrinex.Tests
             {
                 DropDownEntries = dropDown.Items.Cast<object>().Select(dropDown.GetItemText).ToArray();
                 dropDown.SelectedIndex = Array.IndexOf(DropDownEntries, value.ToString());
-                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(dropDown, new object[] { EventArgs.Empty });
+                TestHost.Commit(dropDown);
                 dropDown.DroppedDown = false;
             }
             else if (grid.IsCurrentCellInEditMode)

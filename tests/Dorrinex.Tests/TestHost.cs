@@ -91,6 +91,31 @@ namespace Dorrinex.Tests
             }
         }
 
+        /// <summary>
+        /// A control or component of a view or dialog, by its field name.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// A click on the button, as the user's, also in a dialog not yet laid out.
+        /// </summary>
+        public static void Press(Button button)
+        {
+            typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The user picks the drop-down's selected entry.
+        /// </summary>
+        public static void Commit(ComboBox dropDown)
+        {
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(dropDown, new object[] { EventArgs.Empty });
+        }
+
         public static T Find<T>(Control root) where T : Control
         {
             foreach (Control child in root.Controls)

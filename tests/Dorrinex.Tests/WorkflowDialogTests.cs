@@ -17,19 +17,6 @@ namespace Dorrinex.Tests
 {
     public class WorkflowDialogTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
-        }
-
-        /// <summary>
-        /// A click on the button, as the user's.
-        /// </summary>
-        private static void Press(Button button)
-        {
-            typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
-        }
-
         private static Workflow Vorgang(string name)
         {
             var zeiten = new WorkflowZeiten { Name = name, Periode = new DateTime(2026, 11, 1), VorgangsStatus = VorgangsStatus.InBearbeitung };
@@ -39,7 +26,7 @@ namespace Dorrinex.Tests
         }
 
         /// <summary>
-        /// Books the times in the dialog, where the booking is obligatory, and returns the
+        /// Books the times in the dialog, where the booking is obligatory, and checks the
         /// statistics written.
         /// </summary>
         private static void BookedTimesAreSaved()
@@ -48,7 +35,7 @@ namespace Dorrinex.Tests
             File.Delete(file);
             if (!Dorrinex.Framework.Base.ApplicationFactory.IsInitialized)
                 Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
-            Action<Form> book = f => Field<DevExpress.XtraBars.BarItem>(f, "barButtonItemVerbuchen").PerformClick();
+            Action<Form> book = f => TestHost.Field<DevExpress.XtraBars.BarItem>(f, "barButtonItemVerbuchen").PerformClick();
 
             Workflow jahresabschluss = Vorgang("Jahresabschluss");
             using (new WhenShown(f => f is ZeitenVerbuchenForm, book))
@@ -105,21 +92,21 @@ namespace Dorrinex.Tests
                 var answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.OK, DialogResult.OK, DialogResult.OK);
                 using (new WhenShown(f => f == form, f =>
                 {
-                    var ok = Field<Button>(form, "simpleButtonOK");
-                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantVon").Text = "10003";
-                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantBis").Text = "10001";
-                    Press(ok);
-                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantBis").Text = "10003";
-                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeBis").Text = new DateTime(2026, 3, 1).ToString("MM/yyyy");
-                    Press(ok);
-                    Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeVon").Text = new DateTime(2026, 1, 1).ToString("MM/yyyy");
-                    foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in Field<DevExpress.XtraEditors.CheckedListBoxControl>(form, "checkedListBoxControlMitarbeiter").Items)
+                    var ok = TestHost.Field<Button>(form, "simpleButtonOK");
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantVon").Text = "10003";
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantBis").Text = "10001";
+                    TestHost.Press(ok);
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantBis").Text = "10003";
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeBis").Text = new DateTime(2026, 3, 1).ToString("MM/yyyy");
+                    TestHost.Press(ok);
+                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeVon").Text = new DateTime(2026, 1, 1).ToString("MM/yyyy");
+                    foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in TestHost.Field<DevExpress.XtraEditors.CheckedListBoxControl>(form, "checkedListBoxControlMitarbeiter").Items)
                         item.CheckState = CheckState.Unchecked;
-                    Press(ok);
+                    TestHost.Press(ok);
                     Assert.Null(form.HandleLinkUri);
-                    Press(Field<Button>(form, "simpleButtonAlleMitarbeiter"));
-                    Press(Field<Button>(form, "simpleButtonAlle"));
-                    Press(ok);
+                    TestHost.Press(TestHost.Field<Button>(form, "simpleButtonAlleMitarbeiter"));
+                    TestHost.Press(TestHost.Field<Button>(form, "simpleButtonAlle"));
+                    TestHost.Press(ok);
                 }))
                 using (answers)
                     form.ShowDialog();
@@ -168,8 +155,8 @@ namespace Dorrinex.Tests
                     string details = null;
                     using (new WhenShown(f => f is MessageForm, f =>
                     {
-                        details = Field<DevExpress.XtraEditors.MemoEdit>(f, "txtDetails").Text;
-                        Press(Field<Button>(f, button));
+                        details = TestHost.Field<DevExpress.XtraEditors.MemoEdit>(f, "txtDetails").Text;
+                        TestHost.Press(TestHost.Field<Button>(f, button));
                     }))
                     {
                         DialogResult result = MessageForm.ShowMessage(null, "Der Vorgang ist gesperrt.", "Gesperrt von ADMIN", buttons, MessageBoxIcon.Warning);

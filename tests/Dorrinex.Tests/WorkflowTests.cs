@@ -40,11 +40,6 @@ namespace Dorrinex.Tests
             Directory.Delete(Path.GetDirectoryName(_folder), true);
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
-        }
-
         private VorlagenBearbeitungUserControl Open()
         {
             if (!ApplicationFactory.IsInitialized)
@@ -56,12 +51,12 @@ namespace Dorrinex.Tests
 
         private static void Click(object owner, string item)
         {
-            Field<DevExpress.XtraBars.BarItem>(owner, item).PerformClick();
+            TestHost.Field<DevExpress.XtraBars.BarItem>(owner, item).PerformClick();
         }
 
         private static TreeList Steps(ArbeitsschritteUserControl steps)
         {
-            return Field<TreeList>(steps, "treeListArbeitsschritte");
+            return TestHost.Field<TreeList>(steps, "treeListArbeitsschritte");
         }
 
         private static void Focus(TreeList tree, string text)
@@ -80,33 +75,33 @@ namespace Dorrinex.Tests
             TestHost.Ui(() =>
             {
                 VorlagenBearbeitungUserControl view = Open();
-                Assert.Equal("Jahresabschluss", Field<DevExpress.XtraEditors.TextEdit>(view, "textEditName").Text);
+                Assert.Equal("Jahresabschluss", TestHost.Field<DevExpress.XtraEditors.TextEdit>(view, "textEditName").Text);
 
                 // General tab: a flag, a default, a formula and a keyword.
-                Field<CheckBox>(view, "checkEditAutoCheck").Checked = true;
-                TreeList eigenschaften = Field<TreeList>(view, "treeListEigenschaften");
+                TestHost.Field<CheckBox>(view, "checkEditAutoCheck").Checked = true;
+                TreeList eigenschaften = TestHost.Field<TreeList>(view, "treeListEigenschaften");
                 Focus(eigenschaften, "Prüfer");
                 eigenschaften.ShowEditor();
                 ComboBox vorbelegung = eigenschaften.Controls.OfType<ComboBox>().Single();
                 vorbelegung.SelectedIndex = vorbelegung.Items.Cast<string>().ToList().IndexOf("Dynamische Belegung");
-                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(vorbelegung, new object[] { EventArgs.Empty });
+                TestHost.Commit(vorbelegung);
                 using (new WhenShown(f => f.Text == "Tätigkeitsformel auswählen", f => { TestHost.Find<ListBox>(f).SelectedIndex = 3; f.DialogResult = DialogResult.OK; }))
-                    Field<Button>(view, "simpleButtonNeuK").PerformClick();
-                using (new WhenShown(f => f is SchluesselWortForm, f => { f.Controls.Find("textEdit1", true)[0].Text = "Anlagen"; Field<Button>(f, "simpleButtonOk").PerformClick(); }))
-                    Field<Button>(view, "simpleButtonNeuS").PerformClick();
+                    TestHost.Field<Button>(view, "simpleButtonNeuK").PerformClick();
+                using (new WhenShown(f => f is SchluesselWortForm, f => { f.Controls.Find("textEdit1", true)[0].Text = "Anlagen"; TestHost.Field<Button>(f, "simpleButtonOk").PerformClick(); }))
+                    TestHost.Field<Button>(view, "simpleButtonNeuS").PerformClick();
 
                 // Steps tab: each of the five kinds, one moved up, one deleted.
-                Field<DevExpress.XtraTab.XtraTabControl>(view, "xtraTabControlEigenschaften").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(view, "xtraTabPageWorkitems");
-                var steps = Field<ArbeitsschritteUserControl>(view, "arbeitsschritteUserControl1");
+                TestHost.Field<DevExpress.XtraTab.XtraTabControl>(view, "xtraTabControlEigenschaften").SelectedTabPage = TestHost.Field<DevExpress.XtraTab.XtraTabPage>(view, "xtraTabPageWorkitems");
+                var steps = TestHost.Field<ArbeitsschritteUserControl>(view, "arbeitsschritteUserControl1");
                 TreeList tree = Steps(steps);
                 foreach (string kind in new[] { "Workitem", "Taetigkeit", "Pruefschritt", "Ordner", "Checkliste" })
                 {
                     Focus(tree, "Bilanzbericht erstellen");
                     Click(steps, "barButtonItemNeu" + kind);
                     // A work item needs its action, picked in its editor.
-                    var editor = Field<Control>(steps, "dockPanel1_Container").Controls[0] as ArbeitsschrittEigenschaftenUserControl;
+                    var editor = TestHost.Field<Control>(steps, "dockPanel1_Container").Controls[0] as ArbeitsschrittEigenschaftenUserControl;
                     if (editor != null)
-                        Focus(Field<TreeList>(editor, "treeListProgrammpunkte"), "Summen- und Saldenliste");
+                        Focus(TestHost.Field<TreeList>(editor, "treeListProgrammpunkte"), "Summen- und Saldenliste");
                 }
                 Focus(tree, "Bilanzbericht erstellen");
                 Click(steps, "barButtonItemNachUnten");
@@ -137,7 +132,7 @@ namespace Dorrinex.Tests
             TestHost.Ui(() =>
             {
                 VorlagenBearbeitungUserControl view = Open();
-                var name = Field<DevExpress.XtraEditors.TextEdit>(view, "textEditName");
+                var name = TestHost.Field<DevExpress.XtraEditors.TextEdit>(view, "textEditName");
                 using (var answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.OK))
                 {
                     name.Text = "";
@@ -147,7 +142,7 @@ namespace Dorrinex.Tests
                     Assert.Equal(new[] { "Sie haben keinen Namen eingegeben.", "Die Vorgangsbezeichnung enthält ungültige Zeichen.Bitte korrigieren Sie die Bezeichnung." }, answers.Texts);
                 }
                 name.Text = "Abschluss 2026";
-                Field<CheckBox>(view, "checkEditUnterstuetzung").Checked = true;
+                TestHost.Field<CheckBox>(view, "checkEditUnterstuetzung").Checked = true;
                 Assert.Equal(DialogResult.OK, view.SaveVorlage());
                 Assert.Equal("Abschluss 2026", view.VorlagenBearbeitungUserControlBo.WorkflowVorlage.Name);
             });

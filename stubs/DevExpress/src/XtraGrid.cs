@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -405,15 +406,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             CaptureWidths();
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(file)));
-            new System.Xml.Linq.XElement("Layout",
-                Columns.Select(c => new System.Xml.Linq.XElement("Column",
-                    new System.Xml.Linq.XAttribute("FieldName", c.FieldName ?? ""),
-                    new System.Xml.Linq.XAttribute("Visible", c.Visible),
-                    new System.Xml.Linq.XAttribute("VisibleIndex", c.VisibleIndex),
-                    new System.Xml.Linq.XAttribute("Width", c.Width))),
-                SortInfo.Select(i => new System.Xml.Linq.XElement("Sort",
-                    new System.Xml.Linq.XAttribute("FieldName", i.Column.FieldName ?? ""),
-                    new System.Xml.Linq.XAttribute("Order", i.SortOrder)))).Save(file);
+            new XElement("Layout",
+                Columns.Select(c => new XElement("Column",
+                    new XAttribute("FieldName", c.FieldName ?? ""),
+                    new XAttribute("Visible", c.Visible),
+                    new XAttribute("VisibleIndex", c.VisibleIndex),
+                    new XAttribute("Width", c.Width))),
+                SortInfo.Select(i => new XElement("Sort",
+                    new XAttribute("FieldName", i.Column.FieldName ?? ""),
+                    new XAttribute("Order", i.SortOrder)))).Save(file);
         }
 
         /// <summary>
@@ -421,8 +422,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public void RestoreLayoutFromXml(string file)
         {
-            System.Xml.Linq.XElement layout = System.Xml.Linq.XDocument.Load(file).Root;
-            foreach (System.Xml.Linq.XElement saved in layout.Elements("Column"))
+            XElement layout = XDocument.Load(file).Root;
+            foreach (XElement saved in layout.Elements("Column"))
             {
                 GridColumn column = Columns.FirstOrDefault(c => c.FieldName == (string)saved.Attribute("FieldName"));
                 if (column == null)
@@ -432,7 +433,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 column.Width = (int)saved.Attribute("Width");
             }
             SortInfo.Clear();
-            foreach (System.Xml.Linq.XElement sort in layout.Elements("Sort"))
+            foreach (XElement sort in layout.Elements("Sort"))
             {
                 GridColumn column = Columns.FirstOrDefault(c => c.FieldName == (string)sort.Attribute("FieldName"));
                 if (column != null)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Dorrinex.Business.Global.Base;
 using Dorrinex.Business.Global.OfficeManager.Base;
+using Dorrinex.Framework.Base;
 
 namespace Dorrinex.Business.Global.OfficeManager.Workflow
 {
@@ -128,6 +129,55 @@ namespace Dorrinex.Business.Global.OfficeManager.Workflow
         bool HasTimerList { get; }
         void SaveVorgangsStatistik();
         void ClearTimer();
+    }
+
+    /// <summary>
+    /// A running process with the times measured in it. Its statistics go to the data file
+    /// "vorgangsstatistik.xml" of the data folder: a &lt;Vorgang name periode status benutzer&gt; a
+    /// save, with a &lt;Zeit tag von bis dauer produktiv programm taetigkeit/&gt; a time.
+    /// </summary>
+    public class Workflow : IWorkflow
+    {
+        public Workflow(WorkflowZeiten zeiten)
+        {
+            WorkflowZeiten = zeiten;
+        }
+
+        public WorkflowZeiten WorkflowZeiten { get; private set; }
+
+        public bool HasTimerList
+        {
+            get { return WorkflowZeiten.Zeiten.Count > 0; }
+        }
+
+        public void SaveVorgangsStatistik()
+        {
+            string file = Path.Combine(Dorrinex.Configuration.IniAccess.DataFolder, "vorgangsstatistik.xml");
+            var statistik = File.Exists(file) ? XDocument.Load(file).Root : new XElement("Vorgangsstatistik");
+            statistik.Add(new XElement("Vorgang",
+                new XAttribute("name", WorkflowZeiten.Name ?? ""),
+                new XAttribute("periode", WorkflowZeiten.Periode == DateTime.MinValue ? "" : WorkflowZeiten.Periode.ToString("MM.yyyy")),
+                new XAttribute("status", WorkflowZeiten.VorgangsStatus),
+                new XAttribute("benutzer", ApplicationFactory.IsInitialized ? ApplicationFactory.Application.UserName : Environment.UserName),
+                WorkflowZeiten.Zeiten.Select(z => new XElement("Zeit",
+                    new XAttribute("tag", z.Tag.ToString("yyyy-MM-dd")),
+                    new XAttribute("von", z.Von.ToString("HH:mm")),
+                    new XAttribute("bis", z.Bis.ToString("HH:mm")),
+                    new XAttribute("dauer", z.Dauer.ToString(@"hh\:mm")),
+                    new XAttribute("produktiv", z.Produktiv),
+                    new XAttribute("programm", z.Programm ?? ""),
+                    new XAttribute("taetigkeit", z.AktuelleTaetigkeit == null ? "" : z.AktuelleTaetigkeit.ToString())))));
+            statistik.Save(file);
+        }
+
+        public void ClearTimer()
+        {
+            WorkflowZeiten.Zeiten.Clear();
+        }
+
+        public void Dispose()
+        {
+        }
     }
 
     public interface IWorkflowKonfiguration

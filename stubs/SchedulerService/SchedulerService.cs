@@ -139,6 +139,7 @@ namespace Dorrinex.Services.SchedulerService
         static void Main(string[] args)
         {
             string folder = args.Length > 0 ? args[0] : AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(folder);
             if (!File.Exists(Path.Combine(folder, "lookupdata.xml")))
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lookupdata.xml"), Path.Combine(folder, "lookupdata.xml"));
             using (var host = new ServiceHost(new SchedulerService(folder)))

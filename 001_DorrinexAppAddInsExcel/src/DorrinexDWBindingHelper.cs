@@ -501,10 +501,10 @@ namespace Dorrinex.App.AddIns.Excel
 
         if (m_dateWJVon.CompareTo(dateEmpty) != 0 && m_dateWJBis.CompareTo(dateEmpty) != 0 && m_dateWJVon.CompareTo(m_dateWJBis) < 0)
         {
-          // Whole 30-day blocks between year start and end. 1 Jan to 31 Dec gives 364 / 30 = 12
-          // periods, and 1 Jan to 30 Jun gives 180 / 30 = 6. With bWithUmbuch, 3 more entries are
-          // added. Returns 0 if either date is unset or the start is not before the end.
-          iErr = (m_dateWJBis - m_dateWJVon).Days / 30;
+          // One period per calendar month from year start to end, as the labels count them: 1 Jan
+          // to 31 Dec gives 12 periods, and 1 Jan to 28 Feb gives 2. With bWithUmbuch, 3 more
+          // entries are added. Returns 0 if either date is unset or the start is not before the end.
+          iErr = (m_dateWJBis.Year - m_dateWJVon.Year) * 12 + m_dateWJBis.Month - m_dateWJVon.Month + 1;
           if (bWithUmbuch == true)
           {
             iErr += 3;

@@ -588,6 +588,7 @@ namespace Dorrinex.App.AddIns.Excel
                     Sheet.PageSetup.LeftHeader = string.Empty;
                     Sheet.PageSetup.CenterHeader = string.Empty;
                     Sheet.PageSetup.RightHeader = string.Empty;
+                    Sheet.PageSetup.RightFooter = string.Empty;
                     Sheet.PageSetup.Orientation = XlPageOrientation.xlPortrait;
                     Sheet.PageSetup.PrintTitleRows = "";
                     m_Application.ActiveWindow.SplitRow = 0;
@@ -783,14 +784,12 @@ namespace Dorrinex.App.AddIns.Excel
                                             m_DWBindingHelper.StrDefinition = strTemp;
                                             break;
                                         case 2: // RightHeader, WJ von - bis, Periode
-                                            // Periods are estimated as 30-day blocks of the fiscal
-                                            // year span, e.g. 365 days gives 12 "Periode" labels,
-                                            // followed by 3 "Umbuch" labels numbered 1 to 3. The
-                                            // first label equal to this header line sets NPeriode
-                                            // to its 1-based position; with no match NPeriode
-                                            // keeps its value.
-                                            TimeSpan span = m_DWBindingHelper.DateWJBis - m_DWBindingHelper.DateWJVon;
-                                            Int32 nPeriodCount = span.Days / 30;
+                                            // One period per calendar month of the fiscal year,
+                                            // e.g. 12 "Periode" labels, followed by 3 "Umbuch"
+                                            // labels numbered 1 to 3. The first label equal to
+                                            // this header line sets NPeriode to its 1-based
+                                            // position; with no match NPeriode keeps its value.
+                                            Int32 nPeriodCount = m_DWBindingHelper.GetPeriodeItemCount(false);
                                             Int32 nMax = nPeriodCount + 3; // + 3 Umbuch
                                             string strPeriode = string.Empty;
                                             for (Int32 nCount = 0; nCount < nMax; nCount++)

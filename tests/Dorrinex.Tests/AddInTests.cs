@@ -203,6 +203,30 @@ namespace Dorrinex.Tests
             });
         }
 
+        [Fact]
+        public void AProcedureDocumentationsTemplateGetsThePlaceholderOfTheInventoryPicked()
+        {
+            Microsoft.Office.Interop.Word.Application word;
+            string folder;
+            var connect = Report("Verfahrensdokumentation", out word, out folder);
+            word.Answers["BILANZex.dot!ShowBestandsmanager"] = "formulare/ust.docx";
+            connect.OnAction(new RibbonControl { Id = "BtVdInsertPlaceholder" });
+            connect.OnAction(new RibbonControl { Id = "BtVdClearInputs" });
+            Assert.Equal(new object[] { "BILANZex.dot!ShowBestandsmanager", "10001", "2026", "Verfahrensdokumentation" }, word.Runs[0]);
+            Assert.Equal(new object[] { "Verfahrensdoku.dot!gVerfDokuAdminInsertPlaceholderADD", System.IO.Path.Combine(folder, "formulare", "ust.docx"), "" }, word.Runs[1]);
+            Assert.Equal("Verfahrensdoku.dot!gVerfDokuClearInputs2", word.Runs[2][0]);
+            System.IO.Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void WordsLicencedMenusAskTheMainProgramsLicenceHelper()
+        {
+            // Mono creates no COM object by class id: the menus' check stops there.
+            Type menus = typeof(COMAddInUtilities).Assembly.GetType("Dorrinex.App.AddIns.Word.MenuActivator");
+            Assert.All(new[] { "IsArbeitnehmerPortal", "IsPortal", "IsArchivieren" }, name =>
+                Assert.IsType<PlatformNotSupportedException>(Assert.Throws<System.Reflection.TargetInvocationException>(() => menus.GetMethod(name).Invoke(null, null)).InnerException));
+        }
+
         /// <summary>
         /// Excel with a data-warehouse sheet (values, the header and footer of an import) open and
         /// the add-in connected, its ribbon loaded.

@@ -3,8 +3,8 @@
 // the add-in, asks for its ribbon, then calls the callbacks that the ribbon names for the control
 // ids on the command line as Excel does (getters first, then the action; "id=value" gives an edit
 // box its text or a drop-down its index) and the COM object's methods by name ("Method=a,b,..."),
-// and prints what came back, the macros Excel was asked to run, each message box (answered with
-// its first button) and the sheet afterwards.
+// and prints what came back, the macros Excel was asked to run, each message box (closed with
+// OK) and the sheet afterwards.
 // Usage: ExcelAddInExample [--no-workbook] btnReadHeader btnUndo ActivateDORRINEXTab ...
 using System;
 using System.Linq;
@@ -52,7 +52,7 @@ static class Program
     [STAThread]
     static void Main(string[] args)
     {
-        // The user's part: each message box is printed and answered with its first button.
+        // The user's part: each message box is printed (Mono's message box keeps its text in msgbox_text) and closed with OK.
         var timer = new Timer { Interval = 50 };
         timer.Tick += (sender, e) =>
         {

@@ -92,6 +92,9 @@ namespace Dorrinex.Tests
             Assert.All(System.Text.RegularExpressions.Regex.Matches(ribbon.ToString(), @"\$\([A-Z_]+\)").Cast<System.Text.RegularExpressions.Match>(),
                 m => Assert.Contains(m.Value, Enumerable.Range(0, table.GetLength(0)).Select(i => table[i, 0])));
 
+            // Its pictures go through ActiveX, which Mono's Windows Forms doesn't have.
+            Assert.Throws<NotImplementedException>(() => connect.GetImage("imageRegister"));
+
             // Excel shutting down unloads the Office-Manager add-in.
             excel.AddIns.Add("/opt/dorrinex/aoffice.xla").Installed = true;
             connect.OnBeginShutdown(ref custom);

@@ -29,22 +29,21 @@ static class Program
         public void InvalidateControl(string ControlID) { Console.WriteLine("  ribbon: invalidate " + ControlID); }
     }
 
-    static Dorrinex.App.AddIns.Excel.Connect connect;
-
     /// <summary>
-    /// Calls a callback of the add-in by its name in the ribbon and prints its answer or what it threw.
+    /// Calls a method of the add-in (a callback by its name in the ribbon, or a method of its COM
+    /// object) and prints its answer or what it threw.
     /// </summary>
-    static object Call(string callback, params object[] args)
+    static object Call(object target, string method, params object[] args)
     {
         try
         {
-            object result = typeof(Dorrinex.App.AddIns.Excel.Connect).GetMethod(callback).Invoke(connect, args);
-            Console.WriteLine("  {0}: {1}", callback, result ?? "done");
+            object result = target.GetType().GetMethod(method).Invoke(target, args);
+            Console.WriteLine("  {0}: {1}", method, result ?? "done");
             return result;
         }
         catch (TargetInvocationException e)
         {
-            Console.WriteLine("  {0} threw {1}: {2}", callback, e.InnerException.GetType().Name, e.InnerException.Message);
+            Console.WriteLine("  {0} threw {1}: {2}", method, e.InnerException.GetType().Name, e.InnerException.Message);
             return null;
         }
     }
@@ -85,7 +84,7 @@ static class Program
         }
 
         var addIn = new COMAddIn();
-        connect = new Dorrinex.App.AddIns.Excel.Connect();
+        var connect = new Dorrinex.App.AddIns.Excel.Connect();
         Array custom = new object[0];
         connect.OnConnection(excel, default, addIn, ref custom);
         connect.OnAddInsUpdate(ref custom);
@@ -105,9 +104,9 @@ static class Program
             ribbon = XDocument.Load(stream).Root;
         Console.WriteLine("OnLoad:");
         connect.OnLoad(new Ribbon());
-        Call(ribbon.Attribute("loadImage").Value, ribbon.Descendants().Select(e => (string)e.Attribute("image")).First(i => i != null));
+        Call(connect, ribbon.Attribute("loadImage").Value, ribbon.Descendants().Select(e => (string)e.Attribute("image")).First(i => i != null));
         foreach (XElement element in ribbon.Descendants().Where(e => e.Attribute("getVisible") != null && e.Name.LocalName != "button"))
-            Call(element.Attribute("getVisible").Value, new Control { Id = (string)element.Attribute("id") });
+            Call(connect, element.Attribute("getVisible").Value, new Control { Id = (string)element.Attribute("id") });
 
         foreach (string arg in args.Where(a => !a.StartsWith("--")))
         {
@@ -117,34 +116,23 @@ static class Program
             int runs = excel.Runs.Count;
             XElement element = ribbon.Descendants().FirstOrDefault(e => (string)e.Attribute("id") == id);
             if (element == null)
-            {
                 // A method of the add-in's COM object, as another program calls it.
-                object utilities = addIn.Object;
-                MethodInfo method = utilities.GetType().GetMethod(id);
-                try
-                {
-                    Console.WriteLine("  {0}: {1}", id, method.Invoke(utilities, value == null ? new object[0] : value.Split(',')));
-                }
-                catch (TargetInvocationException e)
-                {
-                    Console.WriteLine("  {0} threw {1}: {2}", id, e.InnerException.GetType().Name, e.InnerException.Message);
-                }
-            }
+                Call(addIn.Object, id, value == null ? new object[0] : value.Split(','));
             else
             {
                 var control = new Control { Id = id };
                 foreach (string getter in new[] { "getVisible", "getEnabled", "getText", "getSelectedItemIndex" })
                     if (element.Attribute(getter) != null)
-                        Call(element.Attribute(getter).Value, control);
+                        Call(connect, element.Attribute(getter).Value, control);
                 if (element.Attribute("getItemCount") != null)
-                    for (int i = 0; i < Convert.ToInt32(Call(element.Attribute("getItemCount").Value, control)); i++)
-                        Call(element.Attribute("getItemLabel").Value, control, i);
+                    for (int i = 0; i < Convert.ToInt32(Call(connect, element.Attribute("getItemCount").Value, control)); i++)
+                        Call(connect, element.Attribute("getItemLabel").Value, control, i);
                 if (element.Attribute("onChange") != null)
-                    Call(element.Attribute("onChange").Value, control, value ?? "");
+                    Call(connect, element.Attribute("onChange").Value, control, value ?? "");
                 else if (element.Name.LocalName == "dropDown")
-                    Call(element.Attribute("onAction").Value, control, "item" + value, Convert.ToInt32(value ?? "0"));
+                    Call(connect, element.Attribute("onAction").Value, control, "item" + value, Convert.ToInt32(value ?? "0"));
                 else if (element.Attribute("onAction") != null)
-                    Call(element.Attribute("onAction").Value, control);
+                    Call(connect, element.Attribute("onAction").Value, control);
             }
             foreach (object[] run in excel.Runs.Skip(runs))
                 Console.WriteLine("  ran {0}", string.Join(" ", run));

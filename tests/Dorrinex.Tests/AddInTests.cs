@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Dorrinex.App.AddIns.Word;
 using Microsoft.Office.Core;
@@ -18,9 +21,9 @@ namespace Dorrinex.Tests
 
         private sealed class RibbonUI : IRibbonUI
         {
-            private readonly System.Collections.Generic.List<string> _invalidated;
+            private readonly List<string> _invalidated;
 
-            public RibbonUI(System.Collections.Generic.List<string> invalidated)
+            public RibbonUI(List<string> invalidated)
             {
                 _invalidated = invalidated;
             }
@@ -74,7 +77,7 @@ namespace Dorrinex.Tests
             // Mono can't create by CLSID: the code's own message, then the exception.
             TestHost.Ui(() =>
             {
-                using (var answers = new MessageBoxAnswers(System.Windows.Forms.DialogResult.OK))
+                using (var answers = new MessageBoxAnswers(DialogResult.OK))
                 {
                     Assert.Throws<PlatformNotSupportedException>(() => ((IRibbonExtensibility)connect).GetCustomUI("Microsoft.Excel.Workbook"));
                     Assert.StartsWith("Es ist ein Fehler beim Ermitteln Pfades für das Excel-AddIn aufgetreten", answers.Texts.Single());
@@ -105,16 +108,16 @@ namespace Dorrinex.Tests
         /// A report document: a folder with its content.xml, open in Word with the add-in
         /// connected.
         /// </summary>
-        private static Dorrinex.App.AddIns.Word.Connect Report(string bereich, out Microsoft.Office.Interop.Word.Application word, out string folder)
+        private static Dorrinex.App.AddIns.Word.Connect Report(string bereich, out Microsoft.Office.Interop.Word.Application word, out string folder, COMAddIn addIn = null)
         {
-            folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bericht-" + Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(folder);
+            folder = Path.Combine(Path.GetTempPath(), "bericht-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
             new XElement("dorrinexdef", new XElement("kopf", new XAttribute("mandant", "10001"), new XAttribute("jahr", "2026"), "Jahresabschluss 2026"),
-                new XElement("bereich", bereich)).Save(System.IO.Path.Combine(folder, "content.xml"));
-            word = new Microsoft.Office.Interop.Word.Application { ActiveDocument = new Microsoft.Office.Interop.Word.Document { FullName = System.IO.Path.Combine(folder, "bericht.docx") } };
+                new XElement("bereich", bereich)).Save(Path.Combine(folder, "content.xml"));
+            word = new Microsoft.Office.Interop.Word.Application { ActiveDocument = new Microsoft.Office.Interop.Word.Document { FullName = Path.Combine(folder, "bericht.docx") } };
             var connect = new Dorrinex.App.AddIns.Word.Connect();
             Array custom = new object[0];
-            connect.OnConnection(word, default, new COMAddIn(), ref custom);
+            connect.OnConnection(word, default, addIn ?? new COMAddIn(), ref custom);
             return connect;
         }
 
@@ -123,11 +126,9 @@ namespace Dorrinex.Tests
         {
             Microsoft.Office.Interop.Word.Application word;
             string folder;
-            var connect = Report("Jahresabschluss", out word, out folder);
             var addIn = new COMAddIn();
-            Array custom = new object[0];
-            connect.OnConnection(word, default, addIn, ref custom);
-            var invalidated = new System.Collections.Generic.List<string>();
+            var connect = Report("Jahresabschluss", out word, out folder, addIn);
+            var invalidated = new List<string>();
             connect.OnLoad(new RibbonUI(invalidated));
 
             foreach (string id in new[] { "BtReportSection", "BtMarkChoice", "BtReportRefresh" })
@@ -144,9 +145,9 @@ namespace Dorrinex.Tests
             Assert.Equal(new[] { false, false, true }, new[] { "BtReportRefresh", "BtReportComment", "BtJw" }.Select(id => connect.GetEnabled(new RibbonControl { Id = id })).ToArray());
 
             // A document without content.xml is no report.
-            System.IO.File.Delete(System.IO.Path.Combine(folder, "content.xml"));
+            File.Delete(Path.Combine(folder, "content.xml"));
             Assert.False(connect.GetEnabled(new RibbonControl { Id = "BtJw" }));
-            System.IO.Directory.Delete(folder, true);
+            Directory.Delete(folder, true);
         }
 
         [Fact]
@@ -157,20 +158,20 @@ namespace Dorrinex.Tests
                 Microsoft.Office.Interop.Word.Application word;
                 string folder;
                 var connect = Report("Verfahrensdokumentation", out word, out folder);
-                string formular = System.IO.Path.Combine(folder, "steuer.docx");
-                System.IO.File.WriteAllText(formular, "");
+                string formular = Path.Combine(folder, "steuer.docx");
+                File.WriteAllText(formular, "");
                 word.Answers["Verfahrensdoku.dot!GetMappedVDFormular"] = formular;
                 Assert.True(connect.GetVisible(new RibbonControl { Id = "GrpVd" }));
 
                 string name = null;
-                using (new WhenShown(f => f is VDAuswahlDialog, f => { name = ((VDAuswahlDialog)f).GetFormularName(); f.DialogResult = System.Windows.Forms.DialogResult.OK; }))
+                using (new WhenShown(f => f is VDAuswahlDialog, f => { name = ((VDAuswahlDialog)f).GetFormularName(); f.DialogResult = DialogResult.OK; }))
                     connect.OnAction(new RibbonControl { Id = "BtVdImportAndRefresh" });
                 Assert.Equal("Jahresabschluss 2026", name);
                 Assert.Equal(new[] { "Verfahrensdoku.dot!GetMappedVDFormular", "BILANZex.dot!DoWindowMinimize", "Verfahrensdoku.dot!gVerfDokuImportInputFile", "BILANZex.dot!AlleDokumenteAktualisierenEx" },
                     word.Runs.Select(r => r[0]));
                 Assert.Equal(formular, word.Runs[2][1]);
-                Assert.Equal(System.IO.Path.Combine(folder, "formulare", "ust.docx"), VDAuswahlDialog.GetPathAndNameFromUrl("formulare/ust.docx", folder).Item1);
-                System.IO.Directory.Delete(folder, true);
+                Assert.Equal(Path.Combine(folder, "formulare", "ust.docx"), VDAuswahlDialog.GetPathAndNameFromUrl("formulare/ust.docx", folder).Item1);
+                Directory.Delete(folder, true);
             });
         }
 
@@ -182,27 +183,27 @@ namespace Dorrinex.Tests
                 Microsoft.Office.Interop.Word.Application word;
                 string folder;
                 var connect = Report("Verfahrensdokumentation", out word, out folder);
-                Func<string, System.Windows.Forms.DialogResult, string> import = (formular, answer) =>
+                Func<string, DialogResult, string> import = (formular, answer) =>
                 {
                     word.Answers["Verfahrensdoku.dot!GetMappedVDFormular"] = formular;
                     word.Runs.Clear();
                     using (var answers = new MessageBoxAnswers(answer))
-                    using (new WhenShown(f => f is VDAuswahlDialog, f => f.DialogResult = System.Windows.Forms.DialogResult.OK))
+                    using (new WhenShown(f => f is VDAuswahlDialog, f => f.DialogResult = DialogResult.OK))
                     {
                         connect.OnAction(new RibbonControl { Id = "BtVdImport" });
-                        Assert.Equal(word.Runs.Any(r => (string)r[0] == "Verfahrensdoku.dot!gVerfDokuImportInputFile"), answer != System.Windows.Forms.DialogResult.No && formular.EndsWith(".doc"));
+                        Assert.Equal(word.Runs.Any(r => (string)r[0] == "Verfahrensdoku.dot!gVerfDokuImportInputFile"), answer != DialogResult.No && formular.EndsWith(".doc"));
                         return answers.Texts.SingleOrDefault();
                     }
                 };
                 // A form in another format is imported only when the user says so.
-                string doc = System.IO.Path.Combine(folder, "steuer.doc");
-                System.IO.File.WriteAllText(doc, "");
-                Assert.Equal("Die ausgewählte Datei hat nicht das .docx-Format. Fortfahren?", import(doc, System.Windows.Forms.DialogResult.No));
-                import(doc, System.Windows.Forms.DialogResult.Yes);
+                string doc = Path.Combine(folder, "steuer.doc");
+                File.WriteAllText(doc, "");
+                Assert.Equal("Die ausgewählte Datei hat nicht das .docx-Format. Fortfahren?", import(doc, DialogResult.No));
+                import(doc, DialogResult.Yes);
                 // A form that can't be opened for writing (here: not there) is taken for one still open.
                 Assert.Equal("\"\" ist im Moment geöffnet. Bitte schließen Sie das Dokument und wiederholen den Vorgang.",
-                    import(System.IO.Path.Combine(folder, "fehlt.docx"), System.Windows.Forms.DialogResult.OK));
-                System.IO.Directory.Delete(folder, true);
+                    import(Path.Combine(folder, "fehlt.docx"), DialogResult.OK));
+                Directory.Delete(folder, true);
             });
         }
 
@@ -216,9 +217,9 @@ namespace Dorrinex.Tests
             connect.OnAction(new RibbonControl { Id = "BtVdInsertPlaceholder" });
             connect.OnAction(new RibbonControl { Id = "BtVdClearInputs" });
             Assert.Equal(new object[] { "BILANZex.dot!ShowBestandsmanager", "10001", "2026", "Verfahrensdokumentation" }, word.Runs[0]);
-            Assert.Equal(new object[] { "Verfahrensdoku.dot!gVerfDokuAdminInsertPlaceholderADD", System.IO.Path.Combine(folder, "formulare", "ust.docx"), "" }, word.Runs[1]);
+            Assert.Equal(new object[] { "Verfahrensdoku.dot!gVerfDokuAdminInsertPlaceholderADD", Path.Combine(folder, "formulare", "ust.docx"), "" }, word.Runs[1]);
             Assert.Equal("Verfahrensdoku.dot!gVerfDokuClearInputs2", word.Runs[2][0]);
-            System.IO.Directory.Delete(folder, true);
+            Directory.Delete(folder, true);
         }
 
         [Fact]
@@ -235,7 +236,7 @@ namespace Dorrinex.Tests
         /// the add-in connected, its ribbon loaded.
         /// </summary>
         private static Dorrinex.App.AddIns.Excel.Connect Workbook(out Microsoft.Office.Interop.Excel.ApplicationClass excel, out Microsoft.Office.Interop.Excel.Worksheet sheet,
-            out COMAddIn addIn, System.Collections.Generic.List<string> invalidated)
+            List<string> invalidated, COMAddIn addIn = null)
         {
             excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
             excel.Workbooks.Add();
@@ -250,8 +251,7 @@ namespace Dorrinex.Tests
             sheet.PageSetup.Orientation = Microsoft.Office.Interop.Excel.XlPageOrientation.xlLandscape;
             var connect = new Dorrinex.App.AddIns.Excel.Connect();
             Array custom = new object[0];
-            addIn = new COMAddIn();
-            connect.OnConnection(excel, default, addIn, ref custom);
+            connect.OnConnection(excel, default, addIn ?? new COMAddIn(), ref custom);
             connect.OnLoad(new RibbonUI(invalidated));
             return connect;
         }
@@ -263,10 +263,9 @@ namespace Dorrinex.Tests
             {
                 Microsoft.Office.Interop.Excel.ApplicationClass excel;
                 Microsoft.Office.Interop.Excel.Worksheet sheet;
-                COMAddIn addIn;
-                var connect = Workbook(out excel, out sheet, out addIn, new System.Collections.Generic.List<string>());
+                var connect = Workbook(out excel, out sheet, new List<string>());
                 // The data-warehouse licence can't be asked here (the message); clearing needs none.
-                using (var answers = new MessageBoxAnswers(System.Windows.Forms.DialogResult.OK))
+                using (var answers = new MessageBoxAnswers(DialogResult.OK))
                     connect.btnUndo_onAction(new RibbonControl { Id = "btnUndo" });
                 Assert.Null(sheet.Cells[1, 1].Value);
                 Assert.Null(sheet.Cells[2, 2].Value);
@@ -284,12 +283,11 @@ namespace Dorrinex.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
                 Microsoft.Office.Interop.Excel.ApplicationClass excel;
                 Microsoft.Office.Interop.Excel.Worksheet sheet;
-                var invalidated = new System.Collections.Generic.List<string>();
-                COMAddIn addIn;
-                var connect = Workbook(out excel, out sheet, out addIn, invalidated);
+                var invalidated = new List<string>();
+                var connect = Workbook(out excel, out sheet, invalidated);
                 // The helper an import leaves; its database can't be opened here (the message).
                 const System.Reflection.BindingFlags inside = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                var answers = new MessageBoxAnswers(System.Windows.Forms.DialogResult.OK, System.Windows.Forms.DialogResult.OK);
+                var answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.OK);
                 connect.DWBindingHelper = (Dorrinex.App.AddIns.Excel.DorrinexDWBindingHelper)Activator.CreateInstance(typeof(Dorrinex.App.AddIns.Excel.DorrinexDWBindingHelper), true);
                 var helper = connect.DWBindingHelper;
                 Func<string, object> value = name => typeof(Dorrinex.App.AddIns.Excel.DorrinexDWBindingHelper).GetProperty(name, inside).GetValue(helper);
@@ -327,10 +325,10 @@ namespace Dorrinex.Tests
             {
                 Microsoft.Office.Interop.Excel.ApplicationClass excel;
                 Microsoft.Office.Interop.Excel.Worksheet sheet;
-                COMAddIn addIn;
-                var connect = Workbook(out excel, out sheet, out addIn, new System.Collections.Generic.List<string>());
+                var addIn = new COMAddIn();
+                var connect = Workbook(out excel, out sheet, new List<string>(), addIn);
                 var utilities = (Dorrinex.App.AddIns.Excel.AddinUtilities)addIn.Object;
-                using (var answers = new MessageBoxAnswers(Enumerable.Repeat(System.Windows.Forms.DialogResult.OK, 8).ToArray()))
+                using (var answers = new MessageBoxAnswers(Enumerable.Repeat(DialogResult.OK, 8).ToArray()))
                 {
                     // Archive and portal refuse by their own check: the main program isn't running.
                     connect.OnBtArchivieren(new RibbonControl { Id = "BtArchivieren" });

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Dorrinex.Framework.Base;
+using Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung;
 
 namespace Dorrinex.CLI.Application
 {
@@ -177,12 +178,12 @@ namespace Dorrinex.CLI.Application
         }
 
         /// <summary>
-        /// Shows the view in a main window and builds it up; the window asks the view before it
-        /// closes and tears it down after.
+        /// Shows the view in a main window of its size and builds it up; the window asks the view
+        /// before it closes and tears it down after.
         /// </summary>
         private Control OpenView(Control view)
         {
-            var window = new Form { Text = "Dorrinex", Width = 1100, Height = 700 };
+            var window = new Form { Text = "Dorrinex", ClientSize = view.Size };
             view.Dock = DockStyle.Fill;
             window.Controls.Add(view);
             var notification = view as ISupportControlNotification;
@@ -191,6 +192,17 @@ namespace Dorrinex.CLI.Application
                 window.FormClosing += (sender, e) => e.Cancel = !notification.CanClose(SaveMode.RequestSave);
                 window.FormClosed += (sender, e) => notification.TearDown();
             }
+            // The template editor's changes are saved by its host, which asks before the window closes.
+            var vorlagen = view as VorlagenBearbeitungUserControl;
+            if (vorlagen != null)
+                window.FormClosing += (sender, e) =>
+                {
+                    e.Cancel = e.Cancel || !vorlagen.ValidateBeforeClose();
+                    if (e.Cancel || !vorlagen.VorlagenBearbeitungUserControlBo.VorlageChanged)
+                        return;
+                    DialogResult answer = ShowSaveMessage();
+                    e.Cancel = answer == DialogResult.Cancel || (answer == DialogResult.Yes && vorlagen.SaveVorlage() == DialogResult.None);
+                };
             window.Show();
             try
             {

@@ -93,13 +93,21 @@ namespace Dorrinex.Tests
                 using (new WhenShown(f => f == form, f =>
                 {
                     var ok = TestHost.Field<Button>(form, "simpleButtonOK");
-                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantVon").Text = "10003";
+                    var mandantVon = TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantVon");
+                    mandantVon.Text = "10003";
+                    // The masks take only digits, and a date's digits and separators in their places.
+                    mandantVon.Text = "10003a";
+                    Assert.Equal("10003", mandantVon.Text);
                     TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantBis").Text = "10001";
                     TestHost.Press(ok);
                     TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditMandantBis").Text = "10003";
                     TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeBis").Text = new DateTime(2026, 3, 1).ToString("MM/yyyy");
                     TestHost.Press(ok);
-                    TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeVon").Text = new DateTime(2026, 1, 1).ToString("MM/yyyy");
+                    var periodeVon = TestHost.Field<DevExpress.XtraEditors.TextEdit>(form, "textEditPeriodeVon");
+                    periodeVon.Text = "1a";
+                    periodeVon.Text = "012026";
+                    Assert.Equal("", periodeVon.Text);
+                    periodeVon.Text = new DateTime(2026, 1, 1).ToString("MM/yyyy");
                     foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in TestHost.Field<DevExpress.XtraEditors.CheckedListBoxControl>(form, "checkedListBoxControlMitarbeiter").Items)
                         item.CheckState = CheckState.Unchecked;
                     TestHost.Press(ok);

@@ -21,7 +21,8 @@ namespace Dorrinex.Tests
   </Eigenschaften>
   <Worklist name=""Jahresabschluss"">
     <fo name=""Vorbereitung"" open=""1"" vorgangskette=""0"">
-      <wi name=""Buchungen prüfen"" id=""BUCHEN"" prj=""FIBU""><Properties /></wi>
+      <wi name=""Buchungen prüfen"" id=""BUCHEN"" prj=""FIBU""><Properties><Konto>1200</Konto></Properties></wi>
+      <checklistitem name=""Belege""><entry checkliste=""Jahresabschluss"" checklistenid=""CL1"" step=""Belege vollständig"" stepid=""S1"" /></checklistitem>
     </fo>
     <wi name=""Bilanzbericht erstellen"" id=""BERICHT"" prj=""BILANZ"" />
   </Worklist>
@@ -31,7 +32,7 @@ namespace Dorrinex.Tests
 
         public WorkflowTemplateTests()
         {
-            Directory.CreateDirectory(Path.Combine(_folder, "vorlagen"));
+            Directory.CreateDirectory(_folder);
             File.WriteAllText(Path.Combine(_folder, "Jahresabschluss.xml"), Template);
         }
 
@@ -64,6 +65,11 @@ namespace Dorrinex.Tests
             tree.SelectedNode = AllNodes(((TreeView)tree).Nodes.Cast<TreeNode>()).First(n => n.Text.StartsWith(text));
         }
 
+        private static Control Editor(ArbeitsschritteUserControl steps)
+        {
+            return TestHost.Field<Control>(steps, "dockPanel1_Container").Controls[0];
+        }
+
         private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(System.Collections.Generic.IEnumerable<TreeNode> nodes)
         {
             return nodes.SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes.Cast<TreeNode>())));
@@ -90,10 +96,27 @@ namespace Dorrinex.Tests
                 using (new WhenShown(f => f is SchluesselWortForm, f => { f.Controls.Find("textEdit1", true)[0].Text = "Anlagen"; TestHost.Field<Button>(f, "simpleButtonOk").PerformClick(); }))
                     TestHost.Field<Button>(view, "simpleButtonNeuS").PerformClick();
 
-                // Steps tab: each of the five kinds, one moved up, one deleted.
+                // Steps tab: a step's fine control, a checklist link deleted, each of the five
+                // kinds, one moved down, one deleted, then a new one named.
                 TestHost.Field<DevExpress.XtraTab.XtraTabControl>(view, "xtraTabControlEigenschaften").SelectedTabPage = TestHost.Field<DevExpress.XtraTab.XtraTabPage>(view, "xtraTabPageWorkitems");
                 var steps = TestHost.Field<ArbeitsschritteUserControl>(view, "arbeitsschritteUserControl1");
                 TreeList tree = Steps(steps);
+                Focus(tree, "Buchungen prüfen");
+                TestHost.Field<DevExpress.XtraBars.BarButtonItem>(steps, "barButtonItemEigenschaften").Down = true;
+                using (new WhenShown(f => f.Text == "Feinsteuerung", f =>
+                {
+                    TextBox xml = f.Controls.OfType<TextBox>().Single(b => b.Multiline);
+                    Assert.Equal("<Properties><Konto>1200</Konto></Properties>", System.Text.RegularExpressions.Regex.Replace(xml.Text, @"\s", ""));
+                    xml.Text = "<Properties><Konto>1400</Konto></Properties>";
+                    f.DialogResult = DialogResult.OK;
+                }))
+                    TestHost.Field<Button>(Editor(steps), "simpleButtonEigenschaften").PerformClick();
+                Focus(tree, "Belege");
+                DataGridView links = TestHost.Find<DataGridView>(Editor(steps));
+                Assert.Equal(1, links.RowCount);
+                using (new MessageBoxAnswers(DialogResult.Yes))
+                    TestHost.Field<Button>(Editor(steps), "simpleButtonLoeschen").PerformClick();
+                Assert.Equal(0, links.RowCount);
                 foreach (string kind in new[] { "Workitem", "Taetigkeit", "Pruefschritt", "Ordner", "Checkliste" })
                 {
                     Focus(tree, "Bilanzbericht erstellen");
@@ -105,13 +128,28 @@ namespace Dorrinex.Tests
                 }
                 Focus(tree, "Bilanzbericht erstellen");
                 Click(steps, "barButtonItemNachUnten");
-                Focus(tree, "Buchungen prüfen");
+                Focus(tree, "Neuer Ordner");
                 using (var answers = new MessageBoxAnswers(DialogResult.Yes))
                 {
                     Click(steps, "barButtonItemLoeschen");
                     Assert.Single(answers.Texts);
                 }
-                Assert.Equal(DialogResult.OK, view.SaveVorlage());
+                Assert.DoesNotContain(AllNodes(((TreeView)tree).Nodes.Cast<TreeNode>()), n => n.Text == "Neuer Ordner");
+                Click(steps, "barButtonItemNeuPruefschritt");
+                var name = TestHost.Field<DevExpress.XtraEditors.TextEdit>(Editor(steps), "textEditName");
+                name.Text = "Saldenabstimmung";
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(TestHost.Find<TextBox>(name), new object[] { new KeyEventArgs(Keys.Return) });
+                Assert.Equal("Saldenabstimmung", tree.SelectedNode.Text);
+
+                // The host asks before its window closes: Cancel keeps it, Yes saves.
+                Form window = view.FindForm();
+                using (new MessageBoxAnswers(DialogResult.Cancel))
+                    window.Close();
+                Assert.True(window.Visible);
+                using (new MessageBoxAnswers(DialogResult.Yes))
+                    window.Close();
+                Assert.False(window.Visible);
             });
 
             XElement saved = XDocument.Load(Path.Combine(_folder, "vorlagen", "Jahresabschluss.xml")).Root;
@@ -119,9 +157,12 @@ namespace Dorrinex.Tests
             Assert.Equal(new[] { "210", "410" }, saved.Element("Formeln").Elements().Select(e => e.Value));
             Assert.Equal(new[] { "Bilanz", "Anlagen" }, saved.Element("Schluesselwoerter").Elements().Select(e => e.Value));
             Assert.Equal("$(AUTO)", (string)saved.Element("Eigenschaften").Elements().Last().Attribute("vorbelegung"));
-            Assert.Equal(new[] { "fo", "checklistitem", "wi", "fo", "pruefung-manuell", "fragestellung", "wi" },
+            Assert.Equal(new[] { "fo", "checklistitem", "wi", "pruefung-manuell", "fragestellung", "wi", "pruefung-manuell" },
                 saved.Element("Worklist").Elements().Select(e => e.Name.LocalName));
-            Assert.Empty(saved.Element("Worklist").Element("fo").Elements());
+            XElement vorbereitung = saved.Element("Worklist").Element("fo");
+            Assert.Equal("1400", (string)vorbereitung.Element("wi").Element("Properties").Element("Konto"));
+            Assert.Empty(vorbereitung.Element("checklistitem").Elements());
+            Assert.Equal("Saldenabstimmung", (string)saved.Element("Worklist").Elements().Last().Attribute("name"));
             XElement neu = saved.Element("Worklist").Elements("wi").Last();
             Assert.Equal(new[] { "Summen- und Saldenliste", "SUSA", "FIBU" }, new[] { (string)neu.Attribute("name"), (string)neu.Attribute("id"), (string)neu.Attribute("prj") });
         }

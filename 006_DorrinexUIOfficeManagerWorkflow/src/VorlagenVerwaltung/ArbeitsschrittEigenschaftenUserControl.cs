@@ -47,13 +47,15 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
                 this.RefreshArbeitsschritt();
                 XDocument xDocument = null;
                 XElement xElementProperties = Arbeitsschritt.Element(XmlStrings.Properties.XmlName());
+                // The copy handed over gets an empty Properties element where the step has none; the
+                // step gets one only with the reply taken.
+                xDocument = new XDocument(Arbeitsschritt);
                 if (xElementProperties == null)
                 {
                     xElementProperties = new XElement(XmlStrings.Properties.XmlName());
-                    Arbeitsschritt.Add(xElementProperties);
+                    xDocument.Root.Add(xElementProperties);
                 }
 
-                xDocument = new XDocument(Arbeitsschritt);
                 string s = xDocument.ToString();
                 using (Vorgangsvorlagen zt = new Vorgangsvorlagen())
                 {
@@ -114,7 +116,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
             // action are dropped when another action is picked. Id and prj attributes stay until
             // RefreshArbeitsschritt writes them.
             _workItem = null;
-            this.Arbeitsschritt.RemoveNodes();
+            this.Arbeitsschritt?.RemoveNodes();
             this.simpleButtonEigenschaften.Enabled = false;
             if (programmpunktTreeNode != null)
             {
@@ -204,7 +206,6 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
         public void BuildUp(XElement xElement, bool isNew)
         {
             this._dataSource = VorlagenBearbeitungBo.ArbeitschritteSelektion;
-            this.Arbeitsschritt = xElement;
             // Filtering must be on, or FilterNodes does not apply the FilterNode handler.
             this.treeListProgrammpunkte.OptionsBehavior.EnableFiltering = true;
             // BeginInit/EndInit let the tree rebind once instead of after each change.
@@ -232,8 +233,9 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
                 }
             }
             // Set after the focus step on purpose: focusing a node raises FocusedNodeChanged,
-            // which puts the action's default name into the text box, and the stored step name
-            // must win.
+            // which puts the action's default name into the text box and would drop the step's
+            // fine control; the stored step and its name must win.
+            this.Arbeitsschritt = xElement;
             this.textEditBezeichnung.Text = WorkflowVorlageStruktur.GetWorkItemName(xElement);
             if (isNew)
             {

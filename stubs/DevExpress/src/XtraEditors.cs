@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -67,15 +68,30 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A text box; its Properties set casing and password character.
+    /// A text box; its Properties set casing, password character and mask: under a mask it takes
+    /// only what the mask allows (a numeric mask digits, a date mask digits in the places of the
+    /// format's letters and its separators).
     /// </summary>
     public class TextEdit : BaseControl
     {
         private readonly TextBox _textBox = new TextBox { Dock = DockStyle.Fill };
+        private string _accepted = "";
 
         public TextEdit()
         {
             Controls.Add(_textBox);
+            _textBox.KeyDown += (sender, e) => OnKeyDown(e);
+            _textBox.TextChanged += (sender, e) =>
+            {
+                if (FitsMask(_textBox.Text))
+                    _accepted = _textBox.Text;
+                else
+                {
+                    int caret = Math.Max(0, _textBox.SelectionStart - _textBox.Text.Length + _accepted.Length);
+                    _textBox.Text = _accepted;
+                    _textBox.SelectionStart = caret;
+                }
+            };
             Height = _textBox.PreferredHeight;
             Properties = new RepositoryItemTextEdit();
             Properties.Changed += (sender, e) =>
@@ -128,6 +144,17 @@ namespace DevExpress.XtraEditors
         {
             add { _textBox.TextChanged += value; }
             remove { _textBox.TextChanged -= value; }
+        }
+
+        private bool FitsMask(string text)
+        {
+            if (Properties.Mask.MaskType == DevExpress.XtraEditors.Mask.MaskType.Numeric)
+                return text.All(char.IsDigit);
+            if (Properties.Mask.MaskType != DevExpress.XtraEditors.Mask.MaskType.DateTimeAdvancingCaret)
+                return true;
+            System.Globalization.DateTimeFormatInfo format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+            string mask = (Properties.Mask.EditMask == "d" ? format.ShortDatePattern : Properties.Mask.EditMask).Replace("/", format.DateSeparator);
+            return text.Length <= mask.Length && text.Select((c, i) => char.IsLetter(mask[i]) ? char.IsDigit(c) : c == mask[i]).All(fits => fits);
         }
 
         /// <summary>

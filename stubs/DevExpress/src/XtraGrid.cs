@@ -112,7 +112,15 @@ namespace DevExpress.XtraGrid
         }
 
         public void BeginInit() { }
-        public void EndInit() { }
+
+        /// <summary>
+        /// A data source set before the view (the designer's order) is shown once both are there.
+        /// </summary>
+        public void EndInit()
+        {
+            if (_mainView != null && _dataSource != null)
+                _mainView.Populate();
+        }
     }
 
     public class ViewRepositoryCollection : List<BaseView>

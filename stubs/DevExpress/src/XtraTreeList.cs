@@ -203,6 +203,7 @@ namespace DevExpress.XtraTreeList
         }
 
         private object _dataSource;
+        private readonly List<IBindingList> _lists = new List<IBindingList>();
         private object _images;
         private TreeListNode _focused;
         private bool _building;
@@ -273,6 +274,12 @@ namespace DevExpress.XtraTreeList
         private void AddNodes(TreeListNodes nodes, IList records, TreeListNode parent)
         {
             var data = records as IVirtualTreeListData;
+            var list = records as IBindingList;
+            if (list != null)
+            {
+                list.ListChanged += OnListChanged;
+                _lists.Add(list);
+            }
             foreach (object record in records)
             {
                 var node = new TreeListNode(this, record, data, parent);
@@ -334,8 +341,33 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        /// <summary>
+        /// A list of the records changed: the nodes are built again, those expanded stay so, and
+        /// the focus stays on its record or, where that is gone, moves to the first node.
+        /// </summary>
+        private void OnListChanged(object sender, ListChangedEventArgs e)
+        {
+            TreeListNode old = _focused;
+            var expanded = Nodes.All().Where(n => n.Expanded).Select(n => n.Record).ToList();
+            DataSource = _dataSource;
+            foreach (TreeListNode node in Nodes.All().Where(n => expanded.Contains(n.Record)))
+                node.Expanded = true;
+            TreeListNode focus = Nodes.All().FirstOrDefault(n => old != null && n.Record == old.Record) ?? Nodes.FirstOrDefault();
+            _building = true;
+            SelectedNode = focus == null ? null : focus.TreeNode;
+            _building = false;
+            _focused = old;
+            if (focus != null && old != null && focus.Record == old.Record)
+                _focused = focus;
+            else
+                Focus(focus);
+        }
+
         public void ClearNodes()
         {
+            foreach (IBindingList list in _lists)
+                list.ListChanged -= OnListChanged;
+            _lists.Clear();
             Nodes.Clear();
             base.Nodes.Clear();
             _focused = null;

@@ -44,14 +44,15 @@ namespace Dorrinex.CLI.ZmisTool.OfficeManager
         }
 
         /// <summary>
-        /// Edits the fine control of a step: its name and its &lt;Properties&gt; XML.
+        /// Edits the fine control of a step (the step's XML): its name and its &lt;Properties&gt;
+        /// element, which it hands back.
         /// </summary>
         public int OnEigenschaftenWorkflowItem(IntPtr owner, ref string name, ref string xml)
         {
             using (var form = new Form { Text = "Feinsteuerung", Width = 500, Height = 400, StartPosition = FormStartPosition.CenterParent })
             {
                 var nameBox = new TextBox { Dock = DockStyle.Top, Text = name };
-                var xmlBox = new TextBox { Dock = DockStyle.Fill, Multiline = true, ScrollBars = ScrollBars.Both, Text = xml };
+                var xmlBox = new TextBox { Dock = DockStyle.Fill, Multiline = true, ScrollBars = ScrollBars.Both, Text = XElement.Parse(xml).Element("Properties").ToString() };
                 form.Controls.Add(xmlBox);
                 form.Controls.Add(nameBox);
                 form.Controls.Add(Auswahl.Buttons(form));

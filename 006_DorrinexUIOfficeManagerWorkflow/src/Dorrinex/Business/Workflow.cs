@@ -91,6 +91,7 @@ namespace Dorrinex.Business.Global.OfficeManager.Workflow
 
         public void SaveAs(string file)
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
             new XElement("Workflow",
                 new XAttribute("saveVorgang", SaveVorgang ? "1" : "0"),
                 new XAttribute("autoCheck", AutoCheck ? "1" : "0"),

@@ -38,11 +38,28 @@ static class Program
         Console.WriteLine("Ansichten: {0}; Mandant width after reload: {1}; current view saved: {2}",
             string.Join(", ", VorgangAnalyseAuswahlBO.ListAnsichten()), grid.Columns[0].Width, VorgangAnalyseAuswahlBO.ExistCurrentView());
 
-        var zeiten = new WorkflowZeiten { Name = "Jahresabschluss 2026", Periode = new DateTime(2026, 11, 1), VorgangsStatus = VorgangsStatus.InBearbeitung };
-        zeiten.Zeiten.Add(new WorkflowZeitItem { Tag = DateTime.Today, Von = DateTime.Today.AddHours(9), Bis = DateTime.Today.AddHours(10.5),
-            Dauer = TimeSpan.FromMinutes(90), Produktiv = true, Programm = "FIBU", AktuelleTaetigkeit = new TaetigkeitdatenItem { Nr = 210, LfdNr = 1, Bezeichnung = "Jahresabschluss" } });
-        ZeitenVerbuchenForm.ShowZeitenVerbuchen(null, new Workflow(zeiten));
+        // The host loads each process that runs; the first is booked on its own, the others together.
+        Workflow[] vorgaenge = { Vorgang("Jahresabschluss 2026", 1), Vorgang("Lohn 12/2026", 2), Vorgang("Umsatzsteuer 11/2026", 3) };
+        foreach (Workflow vorgang in vorgaenge)
+            WorkflowFactory.WorkflowManager.LoadWorkflow(vorgang);
+        ZeitenVerbuchenForm.ShowZeitenVerbuchen(null, vorgaenge[0]);
+        ZeitenVerbuchenForm.ShowZeitenVerbuchen(null);
         string statistik = Path.Combine(Dorrinex.Configuration.IniAccess.DataFolder, "vorgangsstatistik.xml");
         Console.WriteLine("Statistik: {0}", File.Exists(statistik) ? File.ReadAllText(statistik) : "(keine)");
+    }
+
+    /// <summary>
+    /// A process with the activities of its fee formula and one productive time measured today.
+    /// </summary>
+    private static Workflow Vorgang(string name, int stunden)
+    {
+        var zeiten = new WorkflowZeiten { Name = name, Periode = new DateTime(2026, 11, 1), VorgangsStatus = VorgangsStatus.InBearbeitung };
+        zeiten.Taetigkeiten.Add(new TaetigkeitdatenItem { Nr = 210, LfdNr = 1, Bezeichnung = "Jahresabschluss" });
+        zeiten.Taetigkeiten.Add(new TaetigkeitdatenItem { Nr = 210, LfdNr = 2, Bezeichnung = "Anlagenverzeichnis" });
+        var zeit = new WorkflowZeitItem { Tag = DateTime.Today, Von = DateTime.Today.AddHours(9), Bis = DateTime.Today.AddHours(9 + stunden),
+            Dauer = TimeSpan.FromHours(stunden), Produktiv = true, Programm = "FIBU" };
+        zeiten.SetTaetigkeitenListe(zeit);
+        zeiten.Zeiten.Add(zeit);
+        return new Workflow(zeiten);
     }
 }

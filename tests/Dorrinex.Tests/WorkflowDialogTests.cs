@@ -36,23 +36,57 @@ namespace Dorrinex.Tests
             if (!Dorrinex.Framework.Base.ApplicationFactory.IsInitialized)
                 Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
             Action<Form> book = f => TestHost.Field<DevExpress.XtraBars.BarItem>(f, "barButtonItemVerbuchen").PerformClick();
+            // The times are corrected in the dialog's tree: a duration, unproductive, a period, a
+            // status; a duration that can't be read is none.
+            Action<Form> correct = f =>
+            {
+                DevExpress.XtraTreeList.TreeList tree = TestHost.Find<DevExpress.XtraTreeList.TreeList>(f);
+                TypeInto(Edit(tree, "FIBU", "Dauer"), "02:15");
+                ((CheckBox)Edit(tree, "FIBU", "Produktiv")).Checked = false;
+                TypeInto(Edit(tree, "Jahresabschluss", "Zeitraum"), "12.2026");
+                var status = (ComboBox)Edit(tree, "Jahresabschluss", "Status");
+                status.SelectedIndex = status.Items.IndexOf("erledigt");
+                TestHost.Commit(status);
+                book(f);
+            };
 
-            Workflow jahresabschluss = Vorgang("Jahresabschluss");
-            using (new WhenShown(f => f is ZeitenVerbuchenForm, book))
+            WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Jahresabschluss"));
+            WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Lohn"));
+            WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Umsatzsteuer"));
+            IWorkflow jahresabschluss = WorkflowFactory.WorkflowManager.GetLoadedWorkflowsCollection()[0];
+            using (new WhenShown(f => f is ZeitenVerbuchenForm, correct))
                 ZeitenVerbuchenForm.ShowZeitenVerbuchen(null, jahresabschluss);
             Assert.Empty(jahresabschluss.WorkflowZeiten.Zeiten);
 
-            WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Lohn"));
-            WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Umsatzsteuer"));
-            using (new WhenShown(f => f is ZeitenVerbuchenForm, book))
+            using (new WhenShown(f => f is ZeitenVerbuchenForm, f => { TypeInto(Edit(TestHost.Find<DevExpress.XtraTreeList.TreeList>(f), "FIBU", "Dauer"), "2x"); book(f); }))
                 ZeitenVerbuchenForm.ShowZeitenVerbuchen(null);
             Assert.Empty(WorkflowFactory.WorkflowManager.GetLoadedWorkflowsCollection());
 
             XElement[] saved = XDocument.Load(file).Root.Elements("Vorgang").ToArray();
             Assert.Equal(new[] { "Jahresabschluss", "Lohn", "Umsatzsteuer" }, saved.Select(v => (string)v.Attribute("name")));
             XElement zeit = saved[0].Element("Zeit");
-            Assert.Equal(new[] { "11.2026", "01:30", "100/1 Buchen" }, new[] { (string)saved[0].Attribute("periode"), (string)zeit.Attribute("dauer"), (string)zeit.Attribute("taetigkeit") });
+            Assert.Equal(new[] { "12.2026", "Erledigt", "02:15", "false", "" }, new[] { (string)saved[0].Attribute("periode"), (string)saved[0].Attribute("status"),
+                (string)zeit.Attribute("dauer"), (string)zeit.Attribute("produktiv"), (string)zeit.Attribute("taetigkeit") });
+            Assert.Equal(new[] { "00:00", "01:30" }, saved.Skip(1).Select(v => (string)v.Element("Zeit").Attribute("dauer")));
+            Assert.Equal("100/1 Buchen", (string)saved[1].Element("Zeit").Attribute("taetigkeit"));
             File.Delete(file);
+        }
+
+        /// <summary>
+        /// Opens the editor of a node's cell, as a click on it does.
+        /// </summary>
+        private static Control Edit(DevExpress.XtraTreeList.TreeList tree, string node, string column)
+        {
+            tree.SelectedNode = ((TreeView)tree).Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).First(n => n.Text.StartsWith(node));
+            tree.FocusedColumn = tree.Columns.Single(c => c.FieldName == column);
+            tree.ShowEditor();
+            return tree.Controls.Cast<Control>().Last();
+        }
+
+        private static void TypeInto(Control box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
         }
 
         [Fact]

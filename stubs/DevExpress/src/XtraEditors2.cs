@@ -159,6 +159,10 @@ namespace DevExpress.XtraEditors.Repository
     {
         private readonly CheckBox _owner;
 
+        public RepositoryItemCheckEdit() : this(new CheckBox())
+        {
+        }
+
         internal RepositoryItemCheckEdit(CheckBox owner)
         {
             _owner = owner;

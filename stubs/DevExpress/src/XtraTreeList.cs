@@ -1,8 +1,8 @@
 // Stand-in for DevExpress.XtraTreeList: a TreeList shows the records of its data source in a
 // TreeView. In virtual mode the list that holds a record (TreeList.IVirtualTreeListData) answers
 // for it: its children and the text of its cells, which the node shows one after another; a
-// click on a node opens the editor of its first editable column after the first, whose value
-// goes back through VirtualTreeSetCellValue.
+// click on a node opens the editor of the cell clicked (or of its first editable column after the
+// first), whose value goes back through VirtualTreeSetCellValue.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -347,6 +347,11 @@ namespace DevExpress.XtraTreeList
         /// </summary>
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
+            if (e.ListChangedType == ListChangedType.ItemChanged)
+            {
+                Refresh();
+                return;
+            }
             TreeListNode old = _focused;
             var expanded = Nodes.All().Where(n => n.Expanded).Select(n => n.Record).ToList();
             DataSource = _dataSource;
@@ -447,45 +452,117 @@ namespace DevExpress.XtraTreeList
             base.Refresh();
         }
 
+        /// <summary>
+        /// The column of the cell edited: a click sets the one whose text it is on.
+        /// </summary>
+        public TreeListColumn FocusedColumn { get; set; }
+
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
             base.OnNodeMouseClick(e);
             SelectedNode = e.Node;
+            FocusedColumn = ColumnAt((TreeListNode)e.Node.Tag, e.X);
             ShowEditor();
         }
 
+        private TreeListColumn ColumnAt(TreeListNode node, int x)
+        {
+            string shown = "";
+            foreach (TreeListColumn column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
+            {
+                string text = Convert.ToString(node.GetValue(column));
+                if (text.Length == 0)
+                    continue;
+                shown += (shown.Length > 0 ? TreeListNode.Separator : "") + text;
+                if (x < node.TreeNode.Bounds.Left + TextRenderer.MeasureText(shown, Font).Width)
+                    return column;
+            }
+            return null;
+        }
+
         /// <summary>
-        /// Opens the editor of the focused node's first editable column after the first: the
-        /// drop-down of its repository item (CustomNodeCellEdit, else the column's).
+        /// Opens the editor of the focused node's focused column or, where that edits nothing, of
+        /// its first editable column after the first: the one of its repository item
+        /// (CustomNodeCellEdit, else the column's), a drop-down, check box or text box.
         /// </summary>
         public void ShowEditor()
         {
             TreeListNode node = _focused;
             if (node == null || node.Data == null || !OptionsBehavior.Editable)
                 return;
-            foreach (TreeListColumn column in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Skip(1).Where(c => c.OptionsColumn.AllowEdit))
+            IEnumerable<TreeListColumn> columns = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).Skip(1);
+            foreach (TreeListColumn column in new[] { FocusedColumn }.Where(c => c != null).Concat(columns).Where(c => c.OptionsColumn.AllowEdit))
             {
                 var e = new GetCustomNodeCellEditEventArgs(node, column) { RepositoryItem = column.ColumnEdit };
                 if (CustomNodeCellEdit != null)
                     CustomNodeCellEdit(this, e);
-                var imageCombo = e.RepositoryItem as RepositoryItemImageComboBox;
-                if (imageCombo == null)
+                Control editor = CreateEditor(node, column, e.RepositoryItem);
+                if (editor == null)
                     continue;
-                var editor = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Bounds = new Rectangle(node.TreeNode.Bounds.Right, node.TreeNode.Bounds.Top, 150, node.TreeNode.Bounds.Height) };
-                editor.Items.AddRange(imageCombo.Items.Select(i => i.Description).ToArray());
-                object value = node.GetValue(column);
-                editor.SelectedIndex = imageCombo.Items.FindIndex(i => Equals(i.Value, value));
-                editor.SelectionChangeCommitted += (sender, args) =>
-                {
-                    node.SetValue(column, imageCombo.Items[editor.SelectedIndex].Value);
-                    editor.DroppedDown = false;
-                };
-                editor.DropDownClosed += (sender, args) => BeginInvoke(new Action(() => { Controls.Remove(editor); editor.Dispose(); }));
+                editor.Bounds = new Rectangle(node.TreeNode.Bounds.Right, node.TreeNode.Bounds.Top, 150, node.TreeNode.Bounds.Height);
+                editor.Leave += (sender, args) => CloseEditor(editor);
                 Controls.Add(editor);
                 editor.Focus();
-                editor.DroppedDown = true;
+                if (editor is ComboBox)
+                    ((ComboBox)editor).DroppedDown = true;
                 return;
             }
+        }
+
+        /// <summary>
+        /// The editor of the repository item's kind, whose value goes back to the node's cell;
+        /// null where the item edits nothing.
+        /// </summary>
+        private Control CreateEditor(TreeListNode node, TreeListColumn column, RepositoryItem item)
+        {
+            object value = node.GetValue(column);
+            var imageCombo = item as RepositoryItemImageComboBox;
+            var comboBox = item as RepositoryItemComboBox;
+            var textEdit = item as RepositoryItemTextEdit;
+            if (imageCombo != null || comboBox != null)
+            {
+                object[] values = imageCombo != null ? imageCombo.Items.Select(i => i.Value).ToArray() : Enumerable.Range(0, comboBox.Items.Count).Select(i => comboBox.Items[i]).ToArray();
+                var list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+                list.Items.AddRange(imageCombo != null ? imageCombo.Items.Select(i => (object)i.Description).ToArray() : values);
+                list.SelectedIndex = Array.FindIndex(values, v => Equals(v, value));
+                list.SelectionChangeCommitted += (sender, args) =>
+                {
+                    node.SetValue(column, values[list.SelectedIndex]);
+                    list.DroppedDown = false;
+                };
+                list.DropDownClosed += (sender, args) => CloseEditor(list);
+                return list;
+            }
+            if (item is RepositoryItemCheckEdit)
+            {
+                var check = new CheckBox { Checked = Convert.ToBoolean(value) };
+                check.CheckedChanged += (sender, args) => node.SetValue(column, check.Checked);
+                return check;
+            }
+            if (textEdit == null || textEdit.ReadOnly)
+                return null;
+            // Enter or leaving the box takes the text, Escape drops it.
+            var box = new TextBox { Text = Convert.ToString(value) };
+            bool done = false;
+            Action<bool> close = take =>
+            {
+                if (!done && take)
+                    node.SetValue(column, box.Text);
+                done = true;
+                CloseEditor(box);
+            };
+            box.KeyDown += (sender, args) =>
+            {
+                if (args.KeyCode == Keys.Return || args.KeyCode == Keys.Escape)
+                    close(args.KeyCode == Keys.Return);
+            };
+            box.Leave += (sender, args) => close(true);
+            return box;
+        }
+
+        private void CloseEditor(Control editor)
+        {
+            BeginInvoke(new Action(() => { Controls.Remove(editor); editor.Dispose(); }));
         }
 
         public void BeginInit() { }
@@ -508,6 +585,8 @@ namespace DevExpress.XtraTreeList.Nodes
             Nodes = new TreeListNodes();
             Visible = true;
         }
+
+        internal const string Separator = "   ";
 
         internal object Record { get; private set; }
         internal TreeList.IVirtualTreeListData Data { get; private set; }
@@ -572,7 +651,7 @@ namespace DevExpress.XtraTreeList.Nodes
                 var columns = _treeList.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
                 if (columns.Count == 0)
                     return Convert.ToString(GetValue(null));
-                return string.Join("   ", columns.Select(c => Convert.ToString(GetValue(c))).Where(t => t.Length > 0));
+                return string.Join(Separator, columns.Select(c => Convert.ToString(GetValue(c))).Where(t => t.Length > 0));
             }
         }
     }

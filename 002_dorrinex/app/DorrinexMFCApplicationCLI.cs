@@ -101,7 +101,8 @@ namespace Dorrinex.CLI.Application
         /// <summary>
         /// Opens the view whose constructor carries the link's Uri; a link "Uri#name" calls the
         /// method of the view that carries it, in the open view or a new one. The arguments come
-        /// from the link's query, by parameter name: ...#EditTemplate?filename=a.xml&amp;bereich=b
+        /// from the link's query, by parameter name, chained with "?" or "&amp;":
+        /// ...#EditTemplate?filename=a.xml&amp;bereich=b
         /// </summary>
         public void HandleLink(string link)
         {
@@ -111,7 +112,7 @@ namespace Dorrinex.CLI.Application
             if (query >= 0)
             {
                 uri = link.Substring(0, query);
-                foreach (string pair in link.Substring(query + 1).Split('&').Where(p => p.Length > 0))
+                foreach (string pair in link.Substring(query + 1).Split('?', '&').Where(p => p.Length > 0))
                 {
                     string[] parts = pair.Split(new[] { '=' }, 2);
                     arguments[Uri.UnescapeDataString(parts[0])] = parts.Length > 1 ? Uri.UnescapeDataString(parts[1]) : string.Empty;

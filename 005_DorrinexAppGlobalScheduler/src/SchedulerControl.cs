@@ -1039,11 +1039,6 @@ namespace Dorrinex.App.Global.Scheduler
                     SaveSchedule();
                 }
             }
-            else if (saveAndClose)
-            {
-                // Nothing could be saved: the view stays open with its edits.
-                result = false;
-            }
 
             return result;
         }

@@ -16,22 +16,11 @@ using Microsoft.Office.Interop.Excel;
 
 static class Program
 {
-    sealed class Control : IRibbonControl
-    {
-        public string Id { get; set; }
-        public object Context { get { return null; } }
-        public string Tag { get; set; }
-    }
-
-    sealed class Ribbon : IRibbonUI
-    {
-        public void Invalidate() { Console.WriteLine("  ribbon: invalidate all"); }
-        public void InvalidateControl(string ControlID) { Console.WriteLine("  ribbon: invalidate " + ControlID); }
-    }
+    static readonly RibbonUI Ribbon = new RibbonUI();
 
     /// <summary>
     /// Calls a method of the add-in (a callback by its name in the ribbon, or a method of its COM
-    /// object) and prints its answer or what it threw.
+    /// object) and prints its answer or what it threw, and the controls it had the ribbon draw again.
     /// </summary>
     static object Call(object target, string method, params object[] args)
     {
@@ -45,6 +34,11 @@ static class Program
         {
             Console.WriteLine("  {0} threw {1}: {2}", method, e.InnerException.GetType().Name, e.InnerException.Message);
             return null;
+        }
+        finally
+        {
+            Ribbon.Invalidated.ForEach(id => Console.WriteLine("  ribbon: invalidate " + (id ?? "all")));
+            Ribbon.Invalidated.Clear();
         }
     }
 
@@ -103,10 +97,10 @@ static class Program
         using (var stream = typeof(Dorrinex.App.AddIns.Excel.Connect).Assembly.GetManifestResourceStream("Dorrinex.App.AddIns.Excel.DorrinexRibbon.xml"))
             ribbon = XDocument.Load(stream).Root;
         Console.WriteLine("OnLoad:");
-        connect.OnLoad(new Ribbon());
+        connect.OnLoad(Ribbon);
         Call(connect, ribbon.Attribute("loadImage").Value, ribbon.Descendants().Select(e => (string)e.Attribute("image")).First(i => i != null));
         foreach (XElement element in ribbon.Descendants().Where(e => e.Attribute("getVisible") != null && e.Name.LocalName != "button"))
-            Call(connect, element.Attribute("getVisible").Value, new Control { Id = (string)element.Attribute("id") });
+            Call(connect, element.Attribute("getVisible").Value, new RibbonControl { Id = (string)element.Attribute("id") });
 
         foreach (string arg in args.Where(a => !a.StartsWith("--")))
         {
@@ -120,7 +114,7 @@ static class Program
                 Call(addIn.Object, id, value == null ? new object[0] : value.Split(','));
             else
             {
-                var control = new Control { Id = id };
+                var control = new RibbonControl { Id = id };
                 foreach (string getter in new[] { "getVisible", "getEnabled", "getText", "getSelectedItemIndex" })
                     if (element.Attribute(getter) != null)
                         Call(connect, element.Attribute(getter).Value, control);

@@ -10,19 +10,6 @@ using Microsoft.Office.Core;
 
 static class Program
 {
-    sealed class Control : IRibbonControl
-    {
-        public string Id { get; set; }
-        public object Context { get { return null; } }
-        public string Tag { get; set; }
-    }
-
-    sealed class Ribbon : IRibbonUI
-    {
-        public void Invalidate() { Console.WriteLine("ribbon: invalidate all"); }
-        public void InvalidateControl(string ControlID) { Console.WriteLine("ribbon: invalidate " + ControlID); }
-    }
-
     [STAThread]
     static void Main(string[] args)
     {
@@ -47,14 +34,15 @@ static class Program
         XNamespace ui = "http://schemas.microsoft.com/office/2006/01/customui";
         XElement ribbon = XDocument.Parse(((IRibbonExtensibility)connect).GetCustomUI("Microsoft.Word.Document")).Root;
         Console.WriteLine("ribbon: {0} groups, {1} buttons", ribbon.Descendants(ui + "group").Count(), ribbon.Descendants(ui + "button").Count());
-        connect.OnLoad(new Ribbon());
+        var ribbonUI = new RibbonUI();
+        connect.OnLoad(ribbonUI);
         foreach (XElement group in ribbon.Descendants(ui + "group"))
-            Console.WriteLine("group {0}: visible {1}", group.Attribute("id").Value, connect.GetVisible(new Control { Id = group.Attribute("id").Value }));
+            Console.WriteLine("group {0}: visible {1}", group.Attribute("id").Value, connect.GetVisible(new RibbonControl { Id = group.Attribute("id").Value }));
 
         foreach (string id in args.Where(a => a != "--vd"))
         {
             int before = word.Runs.Count;
-            var control = new Control { Id = id };
+            var control = new RibbonControl { Id = id };
             Console.WriteLine("{0}: enabled {1}", id, connect.GetEnabled(control));
             connect.OnAction(control);
             foreach (object[] run in word.Runs.Skip(before))
@@ -63,7 +51,8 @@ static class Program
 
         var utilities = (Dorrinex.App.AddIns.Word.COMAddInUtilities)addIn.Object;
         utilities.EnableRefreshButton(false);
-        Console.WriteLine("BtReportRefresh enabled after EnableRefreshButton(false): {0}", connect.GetEnabled(new Control { Id = "BtReportRefresh" }));
+        ribbonUI.Invalidated.ForEach(id => Console.WriteLine("ribbon: invalidate " + (id ?? "all")));
+        Console.WriteLine("BtReportRefresh enabled after EnableRefreshButton(false): {0}", connect.GetEnabled(new RibbonControl { Id = "BtReportRefresh" }));
         connect.OnBeginShutdown(ref custom);
         connect.OnDisconnection(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
         Directory.Delete(folder, true);

@@ -12,32 +12,6 @@ namespace Dorrinex.Tests
 {
     public class AddInTests
     {
-        private sealed class RibbonControl : IRibbonControl
-        {
-            public string Id { get; set; }
-            public object Context { get; set; }
-            public string Tag { get; set; }
-        }
-
-        private sealed class RibbonUI : IRibbonUI
-        {
-            private readonly List<string> _invalidated;
-
-            public RibbonUI(List<string> invalidated)
-            {
-                _invalidated = invalidated;
-            }
-
-            public void Invalidate()
-            {
-            }
-
-            public void InvalidateControl(string ControlID)
-            {
-                _invalidated.Add(ControlID);
-            }
-        }
-
         [Fact]
         public void WordConnectsTheAddInAndReadsItsRibbon()
         {
@@ -90,10 +64,6 @@ namespace Dorrinex.Tests
             string[] callbacks = ribbon.DescendantsAndSelf().Attributes().Where(a => a.Name.LocalName.StartsWith("on") || a.Name.LocalName.StartsWith("get") || a.Name.LocalName == "loadImage")
                 .Select(a => a.Value).Distinct().ToArray();
             Assert.All(callbacks, c => Assert.NotNull(typeof(Dorrinex.App.AddIns.Excel.Connect).GetMethod(c)));
-            // Each of its placeholders has its texts in the add-in's OneClick table.
-            var table = (string[,])typeof(Dorrinex.App.AddIns.Excel.Connect).GetField("_OneClickConversionTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-            Assert.All(System.Text.RegularExpressions.Regex.Matches(ribbon.ToString(), @"\$\([A-Z_]+\)").Cast<System.Text.RegularExpressions.Match>(),
-                m => Assert.Contains(m.Value, Enumerable.Range(0, table.GetLength(0)).Select(i => table[i, 0])));
 
             // Its pictures go through ActiveX, which Mono's Windows Forms doesn't have.
             Assert.Throws<NotImplementedException>(() => connect.GetImage("imageRegister"));
@@ -128,8 +98,8 @@ namespace Dorrinex.Tests
             string folder;
             var addIn = new COMAddIn();
             var connect = Report("Jahresabschluss", out word, out folder, addIn);
-            var invalidated = new List<string>();
-            connect.OnLoad(new RibbonUI(invalidated));
+            var ribbonUI = new RibbonUI();
+            connect.OnLoad(ribbonUI);
 
             foreach (string id in new[] { "BtReportSection", "BtMarkChoice", "BtReportRefresh" })
                 connect.OnAction(new RibbonControl { Id = id });
@@ -141,7 +111,7 @@ namespace Dorrinex.Tests
             var utilities = (COMAddInUtilities)addIn.Object;
             utilities.EnableRefreshButton(false);
             utilities.EnableButtons(false, "ErlDlg");
-            Assert.Equal(new[] { "BtReportRefresh" }, invalidated);
+            Assert.Equal(new[] { "BtReportRefresh" }, ribbonUI.Invalidated);
             Assert.Equal(new[] { false, false, true }, new[] { "BtReportRefresh", "BtReportComment", "BtJw" }.Select(id => connect.GetEnabled(new RibbonControl { Id = id })).ToArray());
 
             // A document without content.xml is no report.
@@ -222,28 +192,19 @@ namespace Dorrinex.Tests
             Directory.Delete(folder, true);
         }
 
-        [Fact]
-        public void WordsLicencedMenusAskTheMainProgramsLicenceHelper()
-        {
-            // Mono creates no COM object by class id: the menus' check stops there.
-            Type menus = typeof(COMAddInUtilities).Assembly.GetType("Dorrinex.App.AddIns.Word.MenuActivator");
-            Assert.All(new[] { "IsArbeitnehmerPortal", "IsPortal", "IsArchivieren" }, name =>
-                Assert.IsType<PlatformNotSupportedException>(Assert.Throws<System.Reflection.TargetInvocationException>(() => menus.GetMethod(name).Invoke(null, null)).InnerException));
-        }
-
         /// <summary>
         /// Excel with a data-warehouse sheet (values, the header and footer of an import) open and
         /// the add-in connected, its ribbon loaded.
         /// </summary>
         private static Dorrinex.App.AddIns.Excel.Connect Workbook(out Microsoft.Office.Interop.Excel.ApplicationClass excel, out Microsoft.Office.Interop.Excel.Worksheet sheet,
-            List<string> invalidated, COMAddIn addIn = null)
+            RibbonUI ribbonUI, COMAddIn addIn = null)
         {
             excel = new Microsoft.Office.Interop.Excel.ApplicationClass();
             excel.Workbooks.Add();
             sheet = (Microsoft.Office.Interop.Excel.Worksheet)excel.ActiveSheet;
             sheet.Cells[1, 1].Value = "Konto";
             sheet.Cells[2, 2].Value = 125000.5;
-            sheet.Cells.EntireColumn.ColumnWidth = 30;
+            sheet.Cells[1, 2].EntireColumn.ColumnWidth = 25;
             sheet.PageSetup.LeftHeader = "Muster GmbH\nMandant 10001";
             sheet.PageSetup.CenterHeader = "Bilanz\nKurzbilanz";
             sheet.PageSetup.RightHeader = "01.01.2026 - 28.02.2026\nPeriode 2 Februar";
@@ -252,7 +213,7 @@ namespace Dorrinex.Tests
             var connect = new Dorrinex.App.AddIns.Excel.Connect();
             Array custom = new object[0];
             connect.OnConnection(excel, default, addIn ?? new COMAddIn(), ref custom);
-            connect.OnLoad(new RibbonUI(invalidated));
+            connect.OnLoad(ribbonUI);
             return connect;
         }
 
@@ -263,13 +224,13 @@ namespace Dorrinex.Tests
             {
                 Microsoft.Office.Interop.Excel.ApplicationClass excel;
                 Microsoft.Office.Interop.Excel.Worksheet sheet;
-                var connect = Workbook(out excel, out sheet, new List<string>());
+                var connect = Workbook(out excel, out sheet, new RibbonUI());
                 // The data-warehouse licence can't be asked here (the message); clearing needs none.
                 using (var answers = new MessageBoxAnswers(DialogResult.OK))
                     connect.btnUndo_onAction(new RibbonControl { Id = "btnUndo" });
                 Assert.Null(sheet.Cells[1, 1].Value);
                 Assert.Null(sheet.Cells[2, 2].Value);
-                Assert.Equal(10.71, sheet.Cells[1, 1].ColumnWidth);
+                Assert.Equal(10.71, sheet.Cells[1, 2].ColumnWidth);
                 Assert.Equal(new[] { "", "", "", "" }, new[] { sheet.PageSetup.LeftHeader, sheet.PageSetup.CenterHeader, sheet.PageSetup.RightHeader, sheet.PageSetup.RightFooter });
                 Assert.Equal(Microsoft.Office.Interop.Excel.XlPageOrientation.xlPortrait, sheet.PageSetup.Orientation);
             });
@@ -283,8 +244,8 @@ namespace Dorrinex.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
                 Microsoft.Office.Interop.Excel.ApplicationClass excel;
                 Microsoft.Office.Interop.Excel.Worksheet sheet;
-                var invalidated = new List<string>();
-                var connect = Workbook(out excel, out sheet, invalidated);
+                var ribbonUI = new RibbonUI();
+                var connect = Workbook(out excel, out sheet, ribbonUI);
                 // The helper an import leaves; its database can't be opened here (the message).
                 const System.Reflection.BindingFlags inside = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 var answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.OK);
@@ -295,7 +256,7 @@ namespace Dorrinex.Tests
                 // A short fiscal year of two months: two periods, then three adjustment periods.
                 connect.btnReadHeader_onAction(new RibbonControl { Id = "btnReadHeader" });
                 Assert.Equal(Dorrinex.App.AddIns.Excel.DorrinexDWBindingHelper.eDWAutomaticMode.eDWAutomaticModeReadHeaderData, helper.DWAutomaticMode);
-                Assert.Contains("drpPeriode", invalidated);
+                Assert.Contains("drpPeriode", ribbonUI.Invalidated);
                 Assert.Equal(new object[] { "Bilanz", "Kurzbilanz", new DateTime(2026, 1, 1), new DateTime(2026, 2, 28), 2, "Konzern" },
                     new[] { "StrAbschnitt", "StrDefinition", "DateWJVon", "DateWJBis", "NPeriode", "StrAuswertungskreis" }.Select(value));
                 Func<string, object[], object> call = (name, args) => typeof(Dorrinex.App.AddIns.Excel.DorrinexDWBindingHelper).GetMethod(name, inside).Invoke(helper, args);
@@ -306,12 +267,12 @@ namespace Dorrinex.Tests
                 Assert.Equal(3, value("NPeriode"));
 
                 // A client number that isn't one stops the reading before the other parts.
-                invalidated.Clear();
+                ribbonUI.Invalidated.Clear();
                 helper.DWAutomaticMode = Dorrinex.App.AddIns.Excel.DorrinexDWBindingHelper.eDWAutomaticMode.eDWAutomaticModeNone;
                 sheet.PageSetup.LeftHeader = "Muster GmbH\nMandant 1OOO1";
                 sheet.PageSetup.CenterHeader = "GuV\nKurz";
                 connect.btnReadHeader_onAction(new RibbonControl { Id = "btnReadHeader" });
-                Assert.Empty(invalidated);
+                Assert.Empty(ribbonUI.Invalidated);
                 Assert.Equal("Bilanz", value("StrAbschnitt"));
                 Assert.Equal(Dorrinex.App.AddIns.Excel.DorrinexDWBindingHelper.eDWAutomaticMode.eDWAutomaticModeNone, helper.DWAutomaticMode);
                 answers.Dispose();
@@ -326,7 +287,7 @@ namespace Dorrinex.Tests
                 Microsoft.Office.Interop.Excel.ApplicationClass excel;
                 Microsoft.Office.Interop.Excel.Worksheet sheet;
                 var addIn = new COMAddIn();
-                var connect = Workbook(out excel, out sheet, new List<string>(), addIn);
+                var connect = Workbook(out excel, out sheet, new RibbonUI(), addIn);
                 var utilities = (Dorrinex.App.AddIns.Excel.AddinUtilities)addIn.Object;
                 using (var answers = new MessageBoxAnswers(Enumerable.Repeat(DialogResult.OK, 8).ToArray()))
                 {

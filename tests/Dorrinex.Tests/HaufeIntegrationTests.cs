@@ -69,7 +69,7 @@ namespace Dorrinex.Tests
             Environment.SetEnvironmentVariable("DORRINEX_HAUFE_REWETEST", null);
             var request = new HaufeReweDataRequest("10001", 2016, HaufeReweRequestType.EGF_EUR);
 
-            Assert.ThrowsAny<Exception>(() => HaufeReweDataProvider.Instance.GetReweData(request));
+            Assert.Throws<NotImplementedException>(() => HaufeReweDataProvider.Instance.GetReweData(request));
             Assert.Equal(HaufeReweRequestType.EGF_EUR, request.RequestType);
         }
 

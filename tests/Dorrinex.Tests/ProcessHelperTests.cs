@@ -14,7 +14,7 @@ namespace Dorrinex.Tests
         {
             Assert.False(ProcessHelper.IsDorrinexRunning());
 
-            // A program named dorrinex.exe: a copy of the shell under that name.
+            // A program named dorrinex.exe: a copy of sleep under that name.
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string program = Path.Combine(folder, "dorrinex.exe");
@@ -66,9 +66,9 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
-        public void OwnProcessesNeedWmiWhichMonoLacks()
+        public void OwnProcessesStopAtTheUsersSidWhichMonoLacks()
         {
-            Assert.ThrowsAny<Exception>(() => ProcessHelper.CloseOwnProcesses("mono"));
+            Assert.Throws<NotImplementedException>(() => ProcessHelper.CloseOwnProcesses("mono"));
         }
     }
 }

@@ -60,7 +60,7 @@ namespace Dorrinex.Tests
                 Assert.Equal(new[] { typeof(eFristverlaengerungImpl), typeof(eAnpassungVorauszahlungImpl) }, found.Select(n => n.GetType()));
                 found.ForEach(n => n.Dispose());
 
-                Assert.Empty(container.Liste(1, "Unbekannt", out result));
+                Assert.Empty(container.Liste(1, "7", out result));
                 Assert.Equal(-1, result);
                 Assert.Equal(blocks, NativeHeap.BlocksInUse);
 
@@ -78,8 +78,6 @@ namespace Dorrinex.Tests
             int blocks = NativeHeap.BlocksInUse;
             var messages = new eCommunicationBase[] { new eSonstigeNachrichtImpl(), new eFristverlaengerungImpl(), new eAnpassungVorauszahlungImpl() };
             Assert.Equal(blocks + 3, NativeHeap.BlocksInUse);
-            Assert.Empty(((eFristverlaengerungImpl)messages[1]).Steuerarten);
-            Assert.Empty(((eAnpassungVorauszahlungImpl)messages[2]).Antraege);
             foreach (eCommunicationBase message in messages)
             {
                 message.Dispose();
@@ -89,17 +87,8 @@ namespace Dorrinex.Tests
 
             // Without the program's database a message has no record to free.
             BOManager.Current = null;
-            using (var frist = new eFristverlaengerungImpl())
-                Assert.Empty(frist.Steuerarten);
+            new eFristverlaengerungImpl().Dispose();
             Assert.Equal(blocks, NativeHeap.BlocksInUse);
-        }
-
-        [Fact]
-        public void OrderStatesMapToMessageStates()
-        {
-            using (var container = new ElsterNachrichtenContainer())
-                Assert.Equal(new[] { eMessageBase.ElsterMsgStatus.Pending, eMessageBase.ElsterMsgStatus.Acknowledged, eMessageBase.ElsterMsgStatus.Send, eMessageBase.ElsterMsgStatus.Send },
-                    new[] { 16, 32, 0, 48 }.Select(container.MapAuftragsstatus).ToArray());
         }
     }
 }

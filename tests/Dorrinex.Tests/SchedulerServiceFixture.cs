@@ -41,8 +41,7 @@ namespace Dorrinex.Tests
             _service.BeginErrorReadLine();
             serving.Wait(TimeSpan.FromSeconds(30));
             Service = new ChannelFactory<IScheduler>("SchedulerEndpoint").CreateChannel();
-            if (!ApplicationFactory.IsInitialized)
-                ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+            ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
             // The view's clean-ups ask whether the service is alive, which is kept per process.
             TestHost.Ui(() => new SchedulerAliveHelper().IsAlive("True"));
         }
@@ -71,8 +70,7 @@ namespace Dorrinex.Tests
         /// </summary>
         public static SchedulerControl Open()
         {
-            if (!ApplicationFactory.IsInitialized)
-                ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+            ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
             ApplicationFactory.Application.HandleLink("dorrinex-net://Dorrinex/Global/Scheduler");
             Form window = Application.OpenForms.Cast<Form>().LastOrDefault(f => TestHost.Find<SchedulerControl>(f) != null);
             return window == null ? null : TestHost.Find<SchedulerControl>(window);

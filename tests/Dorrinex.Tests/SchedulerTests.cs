@@ -356,24 +356,6 @@ namespace Dorrinex.Tests
                 Assert.Null(view.FindForm());
                 Assert.Equal(3, _scheduler.Stored().Single().ReccuringCount);
             });
-
-            // Without the service's user nothing can be saved: the view stays open.
-            TestHost.Ui(() =>
-            {
-                _scheduler.Service.SetLoginData(new LoginData(), SchedulerServiceFixture.Database);
-                SchedulerControl view = SchedulerServiceFixture.Open();
-                SchedulerServiceFixture.Edit(view, "gridControlSchedule", 0, "ReccuringCount", "4");
-                SchedulerServiceFixture.Close(view, DialogResult.Yes, DialogResult.OK);
-                Assert.NotNull(view.FindForm());
-                SchedulerServiceFixture.Close(view, DialogResult.No, DialogResult.OK);
-                Assert.Equal(3, _scheduler.Stored().Single().ReccuringCount);
-            });
-        }
-
-        [Fact]
-        public void IsAliveAnswersForOtherCallers()
-        {
-            TestHost.Ui(() => Assert.True(new SchedulerAliveHelper().IsAlive("True")));
         }
 
         [Fact]

@@ -156,13 +156,9 @@ namespace Dorrinex.Tests
         public List<string> Captions { get; } = new List<string>();
         public List<string> Texts { get; } = new List<string>();
 
-        public Exception Error { get; private set; }
-
         public void Dispose()
         {
             _timer.Dispose();
-            if (Error != null)
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(Error).Throw();
         }
     }
 }

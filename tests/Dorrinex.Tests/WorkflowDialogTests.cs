@@ -33,8 +33,7 @@ namespace Dorrinex.Tests
         {
             string file = Path.Combine(Dorrinex.Configuration.IniAccess.DataFolder, "vorgangsstatistik.xml");
             File.Delete(file);
-            if (!Dorrinex.Framework.Base.ApplicationFactory.IsInitialized)
-                Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+            Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
             Action<Form> book = f => TestHost.Field<DevExpress.XtraBars.BarItem>(f, "barButtonItemVerbuchen").PerformClick();
             // The times are corrected in the dialog's tree: a duration, unproductive, a period, a
             // status; a duration that can't be read is none.
@@ -116,8 +115,7 @@ namespace Dorrinex.Tests
         {
             TestHost.Ui(() =>
             {
-                if (!Dorrinex.Framework.Base.ApplicationFactory.IsInitialized)
-                    Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+                Dorrinex.Framework.Base.ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
                 // The areas offered are the workflow folder's.
                 string bereich = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "workflow", "Steuern");
                 Directory.CreateDirectory(bereich);

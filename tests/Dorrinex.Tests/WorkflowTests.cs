@@ -41,12 +41,14 @@ namespace Dorrinex.Tests
             Directory.Delete(Path.GetDirectoryName(_folder), true);
         }
 
-        private VorlagenBearbeitungUserControl Open()
+        /// <summary>
+        /// Opens the template through a link whose parameters are chained with the separator.
+        /// </summary>
+        private VorlagenBearbeitungUserControl Open(string separator = "&")
         {
-            if (!ApplicationFactory.IsInitialized)
-                ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
+            ApplicationFactory.Create(typeof(Dorrinex.CLI.Application.DorrinexMFCApplicationCLI));
             ApplicationFactory.Application.HandleLink("dorrinex-net://Dorrinex/UI/OfficeManager/Workflow/VorlagenVerwaltung#EditTemplate?filename="
-                + Uri.EscapeDataString(Path.Combine(_folder, "Jahresabschluss.xml")) + "&bereich=Rechnungswesen");
+                + Uri.EscapeDataString(Path.Combine(_folder, "Jahresabschluss.xml")) + separator + "bereich=Rechnungswesen");
             return Application.OpenForms.Cast<Form>().Select(TestHost.Find<VorlagenBearbeitungUserControl>).Last(v => v != null);
         }
 
@@ -172,7 +174,7 @@ namespace Dorrinex.Tests
         {
             TestHost.Ui(() =>
             {
-                VorlagenBearbeitungUserControl view = Open();
+                VorlagenBearbeitungUserControl view = Open("?");
                 var name = TestHost.Field<DevExpress.XtraEditors.TextEdit>(view, "textEditName");
                 using (var answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.OK))
                 {

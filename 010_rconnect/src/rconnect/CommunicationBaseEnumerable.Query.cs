@@ -18,7 +18,7 @@ namespace rconnect {
             int typMaske = 0;
             foreach (string typ in (selektion ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)) {
                 eMessageBase.ElsterNachrichtenTyp nachrichtenTyp;
-                if (!Enum.TryParse(typ.Trim(), out nachrichtenTyp)) {
+                if (!Enum.IsDefined(typeof(eMessageBase.ElsterNachrichtenTyp), typ.Trim()) || !Enum.TryParse(typ.Trim(), out nachrichtenTyp)) {
                     return -1;
                 }
                 typMaske |= 1 << (int)nachrichtenTyp;

@@ -21,7 +21,6 @@ namespace DevExpress.Utils
         None,
         Numeric,
         DateTime,
-        Custom,
     }
 
     public enum HorzAlignment
@@ -29,15 +28,12 @@ namespace DevExpress.Utils
         Default,
         Near,
         Center,
-        Far,
     }
 
     public enum VertAlignment
     {
         Default,
-        Top,
         Center,
-        Bottom,
     }
 
     public enum Trimming
@@ -49,7 +45,6 @@ namespace DevExpress.Utils
     public enum ToolTipType
     {
         Default,
-        Standard,
         SuperTip,
     }
 

@@ -325,15 +325,8 @@ namespace DevExpress.XtraEditors
 
     public enum NavigatorButtonType
     {
-        First,
-        Prev,
-        Next,
-        Last,
         Append,
         Remove,
-        Edit,
-        EndEdit,
-        CancelEdit,
     }
 
     public class NavigatorButton
@@ -427,8 +420,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines
     {
         Combo,
-        Ellipsis,
-        Glyph,
     }
 
     public class EditorButton
@@ -440,10 +431,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public EditorButton(ButtonPredefines kind)
         {
-            Kind = kind;
         }
-
-        public ButtonPredefines Kind { get; set; }
     }
 
     public class EditorButtonCollection : List<EditorButton>
@@ -454,7 +442,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         SingleClick,
         DoubleClick,
-        Never,
     }
 
     public class ImageComboBoxItem

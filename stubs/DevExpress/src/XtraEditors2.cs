@@ -15,7 +15,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum BorderStyles
     {
         Default,
-        NoBorder,
         Simple,
     }
 
@@ -188,14 +187,6 @@ namespace DevExpress.XtraTab
 {
     public class TabPageChangingEventArgs : CancelEventArgs
     {
-        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page)
-        {
-            PrevPage = prevPage;
-            Page = page;
-        }
-
-        public XtraTabPage PrevPage { get; private set; }
-        public XtraTabPage Page { get; private set; }
     }
 
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
@@ -212,14 +203,11 @@ namespace DevExpress.XtraTab
             {
                 if (SelectedPageChanging == null || e.Action != TabControlAction.Selecting)
                     return;
-                var args = new TabPageChangingEventArgs(_current, (XtraTabPage)e.TabPage);
+                var args = new TabPageChangingEventArgs();
                 SelectedPageChanging(this, args);
                 e.Cancel = args.Cancel;
             };
-            Selected += (sender, e) => _current = (XtraTabPage)SelectedTab;
         }
-
-        private XtraTabPage _current;
 
         public event TabPageChangingEventHandler SelectedPageChanging;
 
@@ -234,13 +222,6 @@ namespace DevExpress.XtraTab
             get { return base.TabPages; }
         }
 
-        protected override void OnControlAdded(ControlEventArgs e)
-        {
-            base.OnControlAdded(e);
-            if (_current == null)
-                _current = e.Control as XtraTabPage;
-        }
-
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -252,8 +233,6 @@ namespace DevExpress.XtraBars.Docking
     {
         Float,
         Top,
-        Bottom,
-        Left,
         Right,
         Fill,
     }
@@ -262,7 +241,6 @@ namespace DevExpress.XtraBars.Docking
     {
         Visible,
         Hidden,
-        AutoHide,
     }
 
     public class DockPanelCancelEventArgs : CancelEventArgs

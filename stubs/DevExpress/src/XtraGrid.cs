@@ -259,13 +259,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        public FocusedRowChangedEventArgs(int focusedRowHandle)
         {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
             FocusedRowHandle = focusedRowHandle;
         }
 
-        public int PrevFocusedRowHandle { get; private set; }
         public int FocusedRowHandle { get; private set; }
     }
 
@@ -650,7 +648,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _populating = false;
             }
             if ((raiseAlways || previous != rowHandle) && FocusedRowChanged != null)
-                FocusedRowChanged(this, new FocusedRowChangedEventArgs(previous, rowHandle));
+                FocusedRowChanged(this, new FocusedRowChangedEventArgs(rowHandle));
         }
 
         public void MoveFirst()

@@ -15,9 +15,6 @@ namespace DevExpress.XtraScheduler
         Thursday = 16,
         Friday = 32,
         Saturday = 64,
-        WeekendDays = Sunday | Saturday,
-        WorkDays = Monday | Tuesday | Wednesday | Thursday | Friday,
-        EveryDay = WeekendDays | WorkDays,
     }
 }
 

@@ -152,11 +152,6 @@ public unsafe struct TeElsterNachricht
         return m_nTyp;
     }
 
-    public uint getKanzleiTopfId()
-    {
-        return Zeile.KanzleiTopfId;
-    }
-
     public void setKanzleiTopfId(uint kanzleiTopfId)
     {
         Zeile.KanzleiTopfId = kanzleiTopfId;

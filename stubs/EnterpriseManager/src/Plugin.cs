@@ -7,11 +7,7 @@ namespace Dorrinex.EnterpriseManager.Foundation.Plugin
 {
     public interface IEnterpriseManagerPlugin
     {
-        bool HasGUI { get; }
         UserControl CreateUserControl(PluginStartData startData = null);
-        string Execute(object[] parameters);
-        List<PluginFunction> GetFunctions();
-        PluginSettings GetSettings();
         void Initialize(PluginInitData initData = null);
         bool TryDestroyUserControl();
     }

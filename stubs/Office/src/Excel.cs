@@ -1,6 +1,6 @@
 // Stand-in for Excel's object model (Microsoft.Office.Interop.Excel): an in-memory application
-// with workbooks of sheets whose cells hold values, formats and comments, page setup headers and
-// footers, the add-ins list; Run records the macro asked for with its arguments.
+// with workbooks of sheets whose cells hold values and formats, page setup headers and footers,
+// the add-ins list; Run records the macro asked for with its arguments.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,8 +28,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public enum XlSheetVisibility
     {
-        xlSheetVisible = -1,
-        xlSheetHidden = 0,
         xlSheetVeryHidden = 2,
     }
 
@@ -143,6 +141,24 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
+    /// <summary>
+    /// The windows of a workbook.
+    /// </summary>
+    public class Windows : IEnumerable
+    {
+        private readonly Window[] _windows;
+
+        internal Windows(params Window[] windows)
+        {
+            _windows = windows;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return _windows.GetEnumerator();
+        }
+    }
+
     public class Workbooks : IEnumerable
     {
         private readonly ApplicationClass _application;
@@ -216,9 +232,9 @@ namespace Microsoft.Office.Interop.Excel
         internal Window Window { get; private set; }
         internal object ActiveSheet { get; set; }
 
-        public IEnumerable<Window> Windows
+        public Windows Windows
         {
-            get { return new[] { Window }; }
+            get { return new Windows(Window); }
         }
 
         public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
@@ -288,8 +304,6 @@ namespace Microsoft.Office.Interop.Excel
         public string LeftHeader { get; set; } = "";
         public string CenterHeader { get; set; } = "";
         public string RightHeader { get; set; } = "";
-        public string LeftFooter { get; set; } = "";
-        public string CenterFooter { get; set; } = "";
         public string RightFooter { get; set; } = "";
         public XlPageOrientation Orientation { get; set; } = XlPageOrientation.xlPortrait;
         public string PrintTitleRows { get; set; } = "";
@@ -303,6 +317,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         internal readonly Dictionary<Tuple<int, int>, Cell> Cells_ = new Dictionary<Tuple<int, int>, Cell>();
         internal readonly Dictionary<int, double> ColumnWidths = new Dictionary<int, double>();
+        internal double StandardWidth = 8.43;
 
         public Worksheet()
         {
@@ -387,23 +402,6 @@ namespace Microsoft.Office.Interop.Excel
         {
             get { return _range.First.FillColor; }
             set { _range.ForEach(c => c.FillColor = Convert.ToInt32(value)); }
-        }
-    }
-
-    public class Comment
-    {
-        private readonly Cell _cell;
-
-        internal Comment(Cell cell)
-        {
-            _cell = cell;
-        }
-
-        public string Text(object Text = null, object Start = null, object Overwrite = null)
-        {
-            if (Text != null)
-                _cell.Comment = (string)Text;
-            return _cell.Comment;
         }
     }
 
@@ -505,8 +503,19 @@ namespace Microsoft.Office.Interop.Excel
 
         public object ColumnWidth
         {
-            get { double width; return _sheet.ColumnWidths.TryGetValue(Column, out width) ? width : 8.43; }
-            set { for (int c = Column; c <= (LastColumn == int.MaxValue ? Column : LastColumn); c++) _sheet.ColumnWidths[c] = Convert.ToDouble(value); }
+            get { double width; return _sheet.ColumnWidths.TryGetValue(Column, out width) ? width : _sheet.StandardWidth; }
+            set
+            {
+                // Columns up to the sheet's last take the width as the one of every column not set.
+                if (LastColumn == int.MaxValue)
+                {
+                    _sheet.StandardWidth = Convert.ToDouble(value);
+                    foreach (int c in _sheet.ColumnWidths.Keys.Where(c => c >= Column).ToList())
+                        _sheet.ColumnWidths.Remove(c);
+                }
+                for (int c = Column; c <= (LastColumn == int.MaxValue ? Column - 1 : LastColumn); c++)
+                    _sheet.ColumnWidths[c] = Convert.ToDouble(value);
+            }
         }
 
         public Range EntireRow
@@ -527,17 +536,6 @@ namespace Microsoft.Office.Interop.Excel
         public Interior Interior
         {
             get { return new Interior(this); }
-        }
-
-        public Comment Comment
-        {
-            get { return First.Comment == null ? null : new Comment(First); }
-        }
-
-        public Comment AddComment(object Text = null)
-        {
-            First.Comment = Convert.ToString(Text);
-            return new Comment(First);
         }
 
         public void Clear()
@@ -581,7 +579,6 @@ namespace Microsoft.Office.Core
 {
     public enum MsoFileDialogType
     {
-        msoFileDialogOpen = 1,
         msoFileDialogSaveAs = 2,
     }
 

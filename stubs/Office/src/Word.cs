@@ -1,6 +1,7 @@
 // Stand-in for Word's object model (Microsoft.Office.Interop.Word), the Office ribbon and add-in
-// types (Microsoft.Office.Core), Extensibility's disconnect modes and stdole's picture: an in-memory application
-// with its active document; Run records each macro asked for with its arguments.
+// types (Microsoft.Office.Core, with the host's ribbon and its controls), Extensibility's disconnect
+// modes and stdole's picture: an in-memory application with its active document; Run records each
+// macro asked for with its arguments.
 using System;
 using System.Collections.Generic;
 
@@ -75,6 +76,35 @@ namespace Microsoft.Office.Core
         string Tag { get; }
     }
 
+    /// <summary>
+    /// A control of the host's ribbon, as the host hands it to the add-in's callbacks.
+    /// </summary>
+    public class RibbonControl : IRibbonControl
+    {
+        public string Id { get; set; }
+        public object Context { get; set; }
+        public string Tag { get; set; }
+    }
+
+    /// <summary>
+    /// The host's ribbon: it keeps the ids of the controls that the add-in has it draw again, in
+    /// order (null: all of them).
+    /// </summary>
+    public class RibbonUI : IRibbonUI
+    {
+        public List<string> Invalidated { get; } = new List<string>();
+
+        public void Invalidate()
+        {
+            Invalidated.Add(null);
+        }
+
+        public void InvalidateControl(string ControlID)
+        {
+            Invalidated.Add(ControlID);
+        }
+    }
+
     public class COMAddIn
     {
         public object Object { get; set; }
@@ -89,9 +119,6 @@ namespace Extensibility
     public enum ext_DisconnectMode
     {
         ext_dm_HostShutdown = 0,
-        ext_dm_UserClosed = 1,
-        ext_dm_UISetupComplete = 2,
-        ext_dm_SolutionClosed = 3,
     }
 }
 

@@ -159,7 +159,7 @@ namespace Dorrinex.Business.Global.OfficeManager.Workflow
                 new XAttribute("name", WorkflowZeiten.Name ?? ""),
                 new XAttribute("periode", WorkflowZeiten.Periode == DateTime.MinValue ? "" : WorkflowZeiten.Periode.ToString("MM.yyyy")),
                 new XAttribute("status", WorkflowZeiten.VorgangsStatus),
-                new XAttribute("benutzer", ApplicationFactory.IsInitialized ? ApplicationFactory.Application.UserName : Environment.UserName),
+                new XAttribute("benutzer", ApplicationFactory.Application.UserName),
                 WorkflowZeiten.Zeiten.Select(z => new XElement("Zeit",
                     new XAttribute("tag", z.Tag.ToString("yyyy-MM-dd")),
                     new XAttribute("von", z.Von.ToString("HH:mm")),

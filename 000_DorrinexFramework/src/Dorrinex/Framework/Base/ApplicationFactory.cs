@@ -31,11 +31,6 @@ namespace Dorrinex.Framework.Base
     {
         public static IApplication Application { get; private set; }
 
-        public static bool IsInitialized
-        {
-            get { return Application != null; }
-        }
-
         public static void Create(Type applicationType)
         {
             Application = (IApplication)Activator.CreateInstance(applicationType);

@@ -146,8 +146,8 @@ namespace Dorrinex.Services.SchedulerService
             {
                 host.Open();
                 Console.WriteLine("Scheduler service: " + string.Join(", ", host.Description.Endpoints.Select(e => e.Address)));
-                Console.WriteLine("Enter ends it.");
-                Console.ReadLine();
+                // It serves until it is ended (a signal or kill), whatever its input.
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             }
         }
     }

@@ -28,7 +28,6 @@ namespace Dorrinex.Tests
             _service = Process.Start(new ProcessStartInfo("mono", "\"" + program + "\" \"" + Folder + "\"")
             {
                 UseShellExecute = false,
-                RedirectStandardInput = true,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
             });
@@ -102,8 +101,8 @@ namespace Dorrinex.Tests
         }
 
         /// <summary>
-        /// Edits a cell as a user does: opens its editor, then types the value into it or picks
-        /// the entry of that value from its drop-down.
+        /// Edits a cell as a user does: opens its editor, then types the value into it (over the
+        /// cell's value) or picks the entry of that value from its drop-down.
         /// </summary>
         public static void Edit(SchedulerControl view, string gridName, int rowHandle, string fieldName, object value)
         {
@@ -117,13 +116,15 @@ namespace Dorrinex.Tests
             if (dropDown != null)
             {
                 DropDownEntries = dropDown.Items.Cast<object>().Select(dropDown.GetItemText).ToArray();
+                DropDownOpenedOn = dropDown.SelectedIndex < 0 ? null : DropDownEntries[dropDown.SelectedIndex];
                 dropDown.SelectedIndex = Array.IndexOf(DropDownEntries, value.ToString());
                 TestHost.Commit(dropDown);
                 dropDown.DroppedDown = false;
             }
             else if (grid.IsCurrentCellInEditMode)
             {
-                grid.EditingControl.Text = value.ToString();
+                // What is typed into the new item row follows what its editor holds as it opens.
+                grid.EditingControl.Text = (rowHandle == GridControl.NewItemRowHandle ? grid.EditingControl.Text : "") + value;
                 grid.EndEdit();
             }
             Application.DoEvents();
@@ -134,6 +135,11 @@ namespace Dorrinex.Tests
         /// </summary>
         public static string[] DropDownEntries { get; private set; }
 
+        /// <summary>
+        /// The entry that the last drop-down that Edit opened showed selected.
+        /// </summary>
+        public static string DropDownOpenedOn { get; private set; }
+
         public static ScheduleItem Job(string module, string action, string lastChangedBy = "ADMIN")
         {
             return new ScheduleItem { Module = module, Action = action, LastChangedBy = lastChangedBy, StartDate = DateTime.Today.AddHours(22) };
@@ -142,9 +148,8 @@ namespace Dorrinex.Tests
         public void Dispose()
         {
             ((ICommunicationObject)Service).Abort();
-            _service.StandardInput.WriteLine();
-            if (!_service.WaitForExit(5000))
-                _service.Kill();
+            _service.Kill();
+            _service.WaitForExit();
             Directory.Delete(Folder, true);
         }
     }

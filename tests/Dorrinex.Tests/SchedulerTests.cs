@@ -156,8 +156,9 @@ namespace Dorrinex.Tests
                 Assert.Equal(new object[] { "Lohn", "BG Meldung", ScheduleItem.Recurrence.Weekly, 2, job.NextExecution, "ADMIN" },
                     new object[] { stored.Module, stored.Action, stored.RecurringType, stored.ReccuringCount, stored.NextExecution, stored.LastChangedBy });
 
-                // Another recurrence clears the week days.
+                // Another recurrence clears the week days; the drop-down opens on the cell's.
                 SchedulerServiceFixture.Edit(view, "gridControlSchedule", 0, "RecurringType", "Täglich");
+                Assert.Equal("Wöchentlich", SchedulerServiceFixture.DropDownOpenedOn);
                 Assert.Equal((DevExpress.XtraScheduler.WeekDays)0, SchedulerServiceFixture.Rows(view).Single().Days);
             });
         }
@@ -170,6 +171,7 @@ namespace Dorrinex.Tests
             {
                 SchedulerServiceFixture.Edit(view, "gridControlSchedule", 0, "Action", "Datensicherung");
                 Assert.Equal(new[] { "Verarbeitung Historie", "Datensicherung", "Testverbindung" }, SchedulerServiceFixture.DropDownEntries);
+                Assert.Equal("Datensicherung", SchedulerServiceFixture.DropDownOpenedOn);
                 System.IO.File.WriteAllLines(ini, new[] { "[Export]", "OnGuard=1" });
                 try
                 {
@@ -192,7 +194,9 @@ namespace Dorrinex.Tests
                 GridView names = SchedulerServiceFixture.Grid(view, "gridPropertyNames");
                 Assert.Equal(new object[] { "Zielordner", "Mandanten" }, new[] { names.GetRow(0), names.GetRow(1) });
 
-                // "Zielordner" takes one value.
+                // "Zielordner" takes one value, typed into the new value row once the view holds
+                // the lock.
+                SchedulerServiceFixture.Edit(view, "gridControlSchedule", 0, "ReccuringCount", "2");
                 SchedulerServiceFixture.Edit(view, "gridControlPropertyValues", NewItemRow, "Value", "/srv/sicherung");
                 SchedulerServiceFixture.Edit(view, "gridControlPropertyValues", NewItemRow, "Value", "/srv/zweite");
 

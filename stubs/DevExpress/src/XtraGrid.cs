@@ -494,7 +494,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             _grid.CellBeginEdit += OnCellBeginEdit;
             _grid.EditingControlShowing += (s, e) =>
             {
-                if (_focused == GridControl.NewItemRowHandle)
+                // The new item row's editor opens empty, whatever its prompt.
+                if (HandleOf(_grid.CurrentCell.RowIndex) == GridControl.NewItemRowHandle)
                     e.Control.Text = "";
                 if (ShownEditor != null)
                     ShownEditor(this, EventArgs.Empty);
@@ -865,13 +866,15 @@ namespace DevExpress.XtraGrid.Views.Grid
                 editor.DisplayMember = lookUp.DisplayMember;
                 editor.ValueMember = lookUp.ValueMember;
                 editor.DataSource = lookUp.DataSource;
-                ShowDropDown(editor, lookUp, rowHandle, column, value, () => editor.SelectedValue);
+                ShowDropDown(editor, lookUp, rowHandle, column, value, () => { editor.SelectedIndex = -1; if (value != null) editor.SelectedValue = value; },
+                    () => editor.SelectedValue);
             }
             else if (imageCombo != null)
             {
                 var editor = new ImageComboBoxEdit(imageCombo) { DropDownStyle = ComboBoxStyle.DropDownList, Bounds = cell };
                 editor.Items.AddRange(imageCombo.Items.ToArray());
-                ShowDropDown(editor, imageCombo, rowHandle, column, value, () => ((DevExpress.XtraEditors.Controls.ImageComboBoxItem)editor.SelectedItem).Value);
+                ShowDropDown(editor, imageCombo, rowHandle, column, value, () => editor.SelectedIndex = imageCombo.Items.FindIndex(i => Equals(i.Value, value)),
+                    () => ((DevExpress.XtraEditors.Controls.ImageComboBoxItem)editor.SelectedItem).Value);
             }
             else if (popup != null)
             {
@@ -890,9 +893,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        private void ShowDropDown(ComboBox editor, RepositoryItem item, int rowHandle, GridColumn column, object value, Func<object> selected)
+        /// <summary>
+        /// Opens the drop-down on the cell's value (select) and posts the one picked (selected).
+        /// </summary>
+        private void ShowDropDown(ComboBox editor, RepositoryItem item, int rowHandle, GridColumn column, object value, Action select, Func<object> selected)
         {
             _grid.Controls.Add(editor);
+            select();
             editor.SelectionChangeCommitted += (s, e) =>
             {
                 object result = selected();

@@ -361,11 +361,13 @@ namespace DevExpress.XtraTreeList
             _building = true;
             SelectedNode = focus == null ? null : focus.TreeNode;
             _building = false;
-            _focused = old;
             if (focus != null && old != null && focus.Record == old.Record)
                 _focused = focus;
             else
+            {
+                _focused = old;
                 Focus(focus);
+            }
         }
 
         public void ClearNodes()

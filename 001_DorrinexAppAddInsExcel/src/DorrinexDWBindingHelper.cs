@@ -293,11 +293,13 @@ namespace Dorrinex.App.AddIns.Excel
           if (m_WuerfelAnsicht != null)
           {
             Marshal.ReleaseComObject(m_WuerfelAnsicht);
+            m_WuerfelAnsicht = null;
           }
 
           if (m_Mandant != null)
           {
             Marshal.ReleaseComObject(m_Mandant);
+            m_Mandant = null;
           }
 
           m_nWJIndex = -1;

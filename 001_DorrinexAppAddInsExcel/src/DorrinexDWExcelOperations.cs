@@ -297,6 +297,9 @@ namespace Dorrinex.App.AddIns.Excel
                 lRowCount = m_DWBindingHelper.GetWuerfelAnsicht().m_RowCount;
                 lColCount = m_DWBindingHelper.GetWuerfelAnsicht().m_ColCount;
 
+                m_Columns.Clear();
+                m_Rows.Clear();
+
                 // A view with no rows or no columns is reported to the user and yields -1, so
                 // ImportAndUpdate writes nothing to the sheet.
                 if (0 < lRowCount && 0 < lColCount)
@@ -528,8 +531,8 @@ namespace Dorrinex.App.AddIns.Excel
 
         /// <summary>
         /// Sets m_nTitleCount to the number of title rows above the data: 2 by default, 3 once an
-        /// examined column has a third title other than "undef.". nColCount is floored at 1 so the
-        /// loop bound never goes below 0.
+        /// examined column has a third title other than "undef.", 4 once one has a fourth title
+        /// as well. nColCount is floored at 1 so the loop bound never goes below 0.
         /// </summary>
         private void UpdateTitleCount()
         {
@@ -551,6 +554,7 @@ namespace Dorrinex.App.AddIns.Excel
                 for (int i = 0; i < (nColCount - 1); i++)
                 {
                     strTitle3 = m_DWBindingHelper.GetWuerfelAnsicht().get_m_Title3(i);
+                    strTitle4 = m_DWBindingHelper.GetWuerfelAnsicht().get_m_Title4(i);
 
                     if (0 == string.Compare(strTitle3, "undef."))
                         strTitle3 = string.Empty;
@@ -562,7 +566,7 @@ namespace Dorrinex.App.AddIns.Excel
                         if (0 < strTitle3.Length)
                             nRow = 3;
                     }
-                    else if (3 == nRow)
+                    if (3 == nRow)
                     {
                         if (0 < strTitle4.Length)
                             nRow = 4;

@@ -459,7 +459,7 @@ namespace Dorrinex.App.AddIns.Excel
         public int LoadTomoduleXla() 
 		{        
             int ret = 0;
-            if (m_PathTomoduleXla.Length==0) 
+            if (string.IsNullOrEmpty(m_PathTomoduleXla)) 
             {
                 return 1;
             } 

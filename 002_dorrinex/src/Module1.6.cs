@@ -298,12 +298,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The sbyte pointer is reinterpreted as a string object and compared with its operands
-    /// swapped; the comparison is symmetric, so the order of arguments does not change the result.
+    /// The sbyte pointer is a zero-terminated character buffer; it is equal when its characters
+    /// match the string object's characters and it ends exactly at the object's length.
     /// </summary>
     internal static unsafe bool StringEquals(sbyte* left, std.StdString* right)
     {
-        return StringContentEquals(right, (std.StdString*)left);
+        byte* rightChars = (uint)*(int*)((byte*)right + 20) >= 16u ? (byte*)*(int*)right : (byte*)right;
+        uint length = (uint)*(int*)((byte*)right + 16);
+        uint index = 0u;
+        while (index < length && left[index] != 0 && (byte)left[index] == rightChars[index])
+        {
+            index++;
+        }
+        return index == length && left[index] == 0;
     }
 
     internal static unsafe bool StringNotEquals(std.StdString* left, std.StdString* right)

@@ -218,7 +218,18 @@ namespace Dorrinex.App.Global.Scheduler
 
         private void AliveTimer_Tick(object o)
         {
-            _schedulerService.ImAlive(_clientId);
+            try
+            {
+                _schedulerService.ImAlive(_clientId);
+            }
+            catch (CommunicationException)
+            {
+                // The service is unreachable; the next tick tries again.
+            }
+            catch (TimeoutException)
+            {
+                // The service did not answer in time; the next tick tries again.
+            }
         }
         #endregion Public Methods
 

@@ -58,7 +58,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow
                         // Drops everything up to and including the first "-->" plus the one
                         // character after it; e.g. "A --> B" loses its first six characters and
                         // becomes "B".
-                        details = details.Remove(0, pos + 4);
+                        details = details.Remove(0, Math.Min(pos + 4, details.Length));
                     }
                 }
             }

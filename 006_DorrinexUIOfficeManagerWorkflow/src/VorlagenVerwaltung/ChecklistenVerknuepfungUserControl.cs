@@ -162,13 +162,13 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
             Arbeitsschritt.RemoveNodes();
             foreach (var vn in _verknuepfungen)
             {
-                // XAttribute does not accept a null value, so all four properties need a value
-                // here.
+                // XAttribute does not accept a null value, so a property that is null is written
+                // without its attribute.
                 Arbeitsschritt.Add(new XElement("entry",
-                    new XAttribute("checkliste", vn.Checkliste),
-                    new XAttribute("checklistenid", vn.ChecklistenId),
-                    new XAttribute("step", vn.Arbeitsschritt),
-                    new XAttribute("stepid", vn.ArbeitsschrittId)));
+                    vn.Checkliste != null ? new XAttribute("checkliste", vn.Checkliste) : null,
+                    vn.ChecklistenId != null ? new XAttribute("checklistenid", vn.ChecklistenId) : null,
+                    vn.Arbeitsschritt != null ? new XAttribute("step", vn.Arbeitsschritt) : null,
+                    vn.ArbeitsschrittId != null ? new XAttribute("stepid", vn.ArbeitsschrittId) : null));
             }
         }
 

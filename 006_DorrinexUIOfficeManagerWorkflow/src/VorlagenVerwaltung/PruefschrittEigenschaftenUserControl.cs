@@ -27,10 +27,14 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
             textEditName.Text = WorkflowVorlageStruktur.GetWorkItemName(xElement);
 
             var notizAttr = xElement.Attribute("notiz");
-            // Without a notiz attribute the memo keeps whatever text it already holds.
+            // Without a notiz attribute the memo is cleared.
             if (notizAttr != null)
             {
                 memoEditNotiz.Text = notizAttr.Value;
+            }
+            else
+            {
+                memoEditNotiz.Text = string.Empty;
             }
 
             if(isNew)

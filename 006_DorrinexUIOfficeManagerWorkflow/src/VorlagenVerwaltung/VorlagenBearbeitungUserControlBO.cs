@@ -85,9 +85,9 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
                 IsUnterstuetzungsVorgang = WorkflowVorlage.IsUnterstuetzungsVorgang;
                 IsNew = false;
                 IKanzlei kanzlei;
-                // Formulas are loaded only when the firm object is obtained, which is signalled by
-                // a return value of 0. Otherwise Formeln stays empty even though the structure
-                // lists formulas.
+                // Formula texts are looked up only when the firm object is obtained, which is
+                // signalled by a return value of 0. Otherwise the numbers are kept under the label
+                // "Tätigkeit".
                 if (KanzleiFactory.GetKanzlei(out kanzlei) == 0)
                 {
                     var ggwFormeln = kanzlei.SelectGGWFormeln();
@@ -102,6 +102,11 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
                         Formeln.Add(new Formel(intFormel, ggwFormeln.ContainsKey(intFormel) ? ggwFormeln[intFormel] : "Tätigkeit"));
                     }
                     ((IDisposable)kanzlei).Dispose();
+                }
+                else
+                {
+                    foreach (var formel in WorkflowVorlageStruktur.Formeln)
+                        Formeln.Add(new Formel(int.Parse(formel), "Tätigkeit"));
                 }
                 WorkflowVorlageStruktur.Schluesselwoerter.ForEach(name => Schluesselwoerter.Add(new Schluesselwort(name)));
             }

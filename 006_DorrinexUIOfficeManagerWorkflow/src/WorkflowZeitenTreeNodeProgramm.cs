@@ -104,6 +104,8 @@ namespace Dorrinex.UI.OfficeManager.Workflow
             {
                 // Nur ganze Zahlen
                 string sHours = str;
+                if (sHours.Length == 0)
+                    return -1;
                 timeSpan = new System.TimeSpan(System.Convert.ToInt32(sHours), 0, 0);
                 return ValidateTimeSpan(timeSpan);
             }

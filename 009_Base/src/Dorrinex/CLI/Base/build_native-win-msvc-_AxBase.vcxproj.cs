@@ -257,9 +257,9 @@ internal partial class Module1
 						}
 						catch (OutOfMemoryException)
 						{
-							// Fallback when the large growth fails: request only 8 more bytes than
-							// the current size, yet the recorded capacity rises by 4 entries.
-							IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+							// Fallback when the large growth fails: request only 16 more bytes than
+							// the current size, so the recorded capacity rises by 4 entries.
+							IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
 							end = (delegate*<void>*)((byte*)grown.ToPointer() + num);
 							begin = (delegate*<void>*)grown.ToPointer();
 							*__pexit_list_size += 4;

@@ -40,6 +40,8 @@ namespace Dorrinex.Tests
             Action<Form> correct = f =>
             {
                 DevExpress.XtraTreeList.TreeList tree = TestHost.Find<DevExpress.XtraTreeList.TreeList>(f);
+                TypeInto(Edit(tree, "FIBU", "Dauer"), "");
+                Assert.Contains("00:00", tree.SelectedNode.Text);
                 TypeInto(Edit(tree, "FIBU", "Dauer"), "02:15");
                 ((CheckBox)Edit(tree, "FIBU", "Produktiv")).Checked = false;
                 TypeInto(Edit(tree, "Jahresabschluss", "Zeitraum"), "12.2026");
@@ -53,7 +55,9 @@ namespace Dorrinex.Tests
             WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Lohn"));
             WorkflowFactory.WorkflowManager.LoadWorkflow(Vorgang("Umsatzsteuer"));
             IWorkflow jahresabschluss = WorkflowFactory.WorkflowManager.GetLoadedWorkflowsCollection()[0];
+            // Should a correction fail, the window is closed: its times are dropped.
             using (new WhenShown(f => f is ZeitenVerbuchenForm, correct))
+            using (new MessageBoxAnswers(DialogResult.Yes))
                 ZeitenVerbuchenForm.ShowZeitenVerbuchen(null, jahresabschluss);
             Assert.Empty(jahresabschluss.WorkflowZeiten.Zeiten);
 
@@ -207,6 +211,9 @@ namespace Dorrinex.Tests
                 Assert.Equal(new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore, DialogResult.Yes, DialogResult.Cancel, DialogResult.OK },
                     new[] { press(MessageBoxButtons.AbortRetryIgnore, "btn1"), press(MessageBoxButtons.AbortRetryIgnore, "btn2"), press(MessageBoxButtons.AbortRetryIgnore, "btn3"),
                         press(MessageBoxButtons.YesNoCancel, "btn1"), press(MessageBoxButtons.OKCancel, "btn3"), press(MessageBoxButtons.OK, "btn3") });
+                // Details that repeat the message and end with the arrow leave none to show.
+                using (new WhenShown(f => f is MessageForm, f => TestHost.Press(TestHost.Field<Button>(f, "btn3"))))
+                    Assert.Equal(DialogResult.OK, MessageForm.ShowMessage(null, "Datei fehlt.", "Datei fehlt. -->", MessageBoxButtons.OK, MessageBoxIcon.Error));
             });
         }
     }

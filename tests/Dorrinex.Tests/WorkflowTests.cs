@@ -23,6 +23,7 @@ namespace Dorrinex.Tests
     <fo name=""Vorbereitung"" open=""1"" vorgangskette=""0"">
       <wi name=""Buchungen prüfen"" id=""BUCHEN"" prj=""FIBU""><Properties><Konto>1200</Konto></Properties></wi>
       <checklistitem name=""Belege""><entry checkliste=""Jahresabschluss"" checklistenid=""CL1"" step=""Belege vollständig"" stepid=""S1"" /></checklistitem>
+      <checklistitem name=""Unterlagen""><entry checkliste=""Jahresabschluss"" checklistenid=""CL1"" step=""Belege vollständig"" /></checklistitem>
     </fo>
     <wi name=""Bilanzbericht erstellen"" id=""BERICHT"" prj=""BILANZ"" />
   </Worklist>
@@ -113,6 +114,7 @@ namespace Dorrinex.Tests
                     f.DialogResult = DialogResult.OK;
                 }))
                     TestHost.Field<Button>(Editor(steps), "simpleButtonEigenschaften").PerformClick();
+                Focus(tree, "Unterlagen");
                 Focus(tree, "Belege");
                 DataGridView links = TestHost.Find<DataGridView>(Editor(steps));
                 Assert.Equal(1, links.RowCount);
@@ -164,6 +166,8 @@ namespace Dorrinex.Tests
             XElement vorbereitung = saved.Element("Worklist").Element("fo");
             Assert.Equal("1400", (string)vorbereitung.Element("wi").Element("Properties").Element("Konto"));
             Assert.Empty(vorbereitung.Element("checklistitem").Elements());
+            // A link without its step's id is saved as it was read.
+            Assert.Equal(new[] { "checkliste", "checklistenid", "step" }, vorbereitung.Elements("checklistitem").Last().Element("entry").Attributes().Select(a => a.Name.LocalName));
             Assert.Equal("Saldenabstimmung", (string)saved.Element("Worklist").Elements().Last().Attribute("name"));
             XElement neu = saved.Element("Worklist").Elements("wi").Last();
             Assert.Equal(new[] { "Summen- und Saldenliste", "SUSA", "FIBU" }, new[] { (string)neu.Attribute("name"), (string)neu.Attribute("id"), (string)neu.Attribute("prj") });
@@ -174,7 +178,18 @@ namespace Dorrinex.Tests
         {
             TestHost.Ui(() =>
             {
-                VorlagenBearbeitungUserControl view = Open("?");
+                // Without the firm's data the formulas keep their numbers.
+                string kanzlei = Path.Combine(Dorrinex.Configuration.IniAccess.DataFolder, "kanzlei.xml");
+                File.Move(kanzlei, kanzlei + ".bak");
+                VorlagenBearbeitungUserControl view;
+                try
+                {
+                    view = Open("?");
+                }
+                finally
+                {
+                    File.Move(kanzlei + ".bak", kanzlei);
+                }
                 var name = TestHost.Field<DevExpress.XtraEditors.TextEdit>(view, "textEditName");
                 using (var answers = new MessageBoxAnswers(DialogResult.OK, DialogResult.OK))
                 {
@@ -190,6 +205,7 @@ namespace Dorrinex.Tests
                 Assert.Equal("Abschluss 2026", view.VorlagenBearbeitungUserControlBo.WorkflowVorlage.Name);
             });
             Assert.Equal(new[] { "Abschluss 2026.xmu" }, Directory.GetFiles(Path.Combine(_folder, "vorlagen")).Select(Path.GetFileName));
+            Assert.Equal(new[] { "210" }, XDocument.Load(Path.Combine(_folder, "vorlagen", "Abschluss 2026.xmu")).Root.Element("Formeln").Elements().Select(e => e.Value));
         }
     }
 }

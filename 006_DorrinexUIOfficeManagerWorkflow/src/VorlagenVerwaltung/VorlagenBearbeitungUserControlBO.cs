@@ -101,7 +101,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow.VorlagenVerwaltung
                         // stays "17".
                         Formeln.Add(new Formel(intFormel, ggwFormeln.ContainsKey(intFormel) ? ggwFormeln[intFormel] : "Tätigkeit"));
                     }
-                    ((IDisposable)kanzlei).Dispose();
+                    kanzlei.Dispose();
                 }
                 else
                 {

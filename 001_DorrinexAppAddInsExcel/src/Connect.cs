@@ -1957,14 +1957,12 @@ namespace Dorrinex.App.AddIns.Excel
 
 		public int drpWJ_getItemCount(IRibbonControl control)
 		{
-			int itemCount = DWBindingHelper.GetWJItemCount();
-			return itemCount;
+			return DWBindingHelper.GetWJItemCount();
 		}
 
 		public string drpWJ_getItemLabel(IRibbonControl control, int index)
 		{
-			string itemLabel = DWBindingHelper.GetWJItemLabel(index);
-			return itemLabel;
+			return DWBindingHelper.GetWJItemLabel(index);
 		}
 
 		public int drpWJ_getSelectedIndex(IRibbonControl control)
@@ -2002,14 +2000,12 @@ namespace Dorrinex.App.AddIns.Excel
 
 		public int drpPeriode_getItemCount(IRibbonControl control)
 		{
-			int itemCount = DWBindingHelper.GetPeriodeItemCount(true);
-			return itemCount;
+			return DWBindingHelper.GetPeriodeItemCount(true);
 		}
 
 		public string drpPeriode_getItemLabel(IRibbonControl control, int index)
 		{
-			string itemLabel = DWBindingHelper.GetPeriodeItemLabel(index);
-			return itemLabel;
+			return DWBindingHelper.GetPeriodeItemLabel(index);
 		}
 
 		public int drpPeriode_getSelectedIndex(IRibbonControl control)
@@ -2037,14 +2033,12 @@ namespace Dorrinex.App.AddIns.Excel
 
 		public int drpAbschnitt_getItemCount(IRibbonControl control)
 		{
-			int itemCount = DWBindingHelper.GetAbschnittItemCount();
-			return itemCount;
+			return DWBindingHelper.GetAbschnittItemCount();
 		}
 
 		public string drpAbschnitt_getItemLabel(IRibbonControl control, int index)
 		{
-			string itemLabel = DWBindingHelper.GetAbschnittItemLabel(index);
-			return itemLabel;
+			return DWBindingHelper.GetAbschnittItemLabel(index);
 		}
 
 		public int drpAbschnitt_getSelectedIndex(IRibbonControl control)
@@ -2077,14 +2071,12 @@ namespace Dorrinex.App.AddIns.Excel
 
 		public int drpDefinition_getItemCount(IRibbonControl control)
 		{
-			int itemCount = DWBindingHelper.GetDefinitionItemCount();
-			return itemCount;
+			return DWBindingHelper.GetDefinitionItemCount();
 		}
 
 		public string drpDefinition_getItemLabel(IRibbonControl control, int index)
 		{
-			string itemLabel = DWBindingHelper.GetDefinitionItemLabel(index);
-			return itemLabel;
+			return DWBindingHelper.GetDefinitionItemLabel(index);
 		}
 
 		public int drpDefinition_getSelectedIndex(IRibbonControl control)
@@ -2121,14 +2113,12 @@ namespace Dorrinex.App.AddIns.Excel
 
 		public int drpAuswertungskreis_getItemCount(IRibbonControl control)
 		{
-			int itemCount = DWBindingHelper.GetAuswertungskreisItemCount();
-			return itemCount;
+			return DWBindingHelper.GetAuswertungskreisItemCount();
 		}
 
 		public string drpAuswertungskreis_getItemLabel(IRibbonControl control, int index)
 		{
-			string itemLabel = DWBindingHelper.GetAuswertungskreisItemLabel(index);
-			return itemLabel;
+			return DWBindingHelper.GetAuswertungskreisItemLabel(index);
 		}
 
 		public int drpAuswertungskreis_getSelectedIndex(IRibbonControl control)

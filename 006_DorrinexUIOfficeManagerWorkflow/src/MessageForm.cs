@@ -28,8 +28,7 @@ namespace Dorrinex.UI.OfficeManager.Workflow
 
         public static DialogResult ShowMessage(IWin32Window window, string msg, string details, MessageBoxButtons buttons)
         {
-            DialogResult result = ShowMessage(window, msg, details, buttons, MessageBoxIcon.Information);
-            return result;
+            return ShowMessage(window, msg, details, buttons, MessageBoxIcon.Information);
         }
 
 

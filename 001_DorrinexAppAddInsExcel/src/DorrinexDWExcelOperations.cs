@@ -617,9 +617,9 @@ namespace Dorrinex.App.AddIns.Excel
                     {
                         // Each header part holds two lines separated by '\n', the layout
                         // SetPropertiesByHeaderData splits and reads back.
-                        Sheet.PageSetup.LeftHeader = (string)m_DWBindingHelper.StrMandant + "\nMandant " + Convert.ToString(m_DWBindingHelper.NMandant);
-                        Sheet.PageSetup.RightFooter = (string)m_DWBindingHelper.StrAuswertungskreis;
-                        Sheet.PageSetup.CenterHeader = (string)m_DWBindingHelper.StrAbschnitt + "\n" + (string)m_DWBindingHelper.StrDefinition;
+                        Sheet.PageSetup.LeftHeader = m_DWBindingHelper.StrMandant + "\nMandant " + Convert.ToString(m_DWBindingHelper.NMandant);
+                        Sheet.PageSetup.RightFooter = m_DWBindingHelper.StrAuswertungskreis;
+                        Sheet.PageSetup.CenterHeader = m_DWBindingHelper.StrAbschnitt + "\n" + m_DWBindingHelper.StrDefinition;
                         Sheet.PageSetup.RightHeader = m_DWBindingHelper.GetWJItemLabel(m_DWBindingHelper.NWJIndex) + "\n" + m_DWBindingHelper.GetPeriodeItemLabel(m_DWBindingHelper.NPeriode - 1 );
                         Sheet.PageSetup.Orientation = XlPageOrientation.xlLandscape;
                         // Repeats the title rows on every printed page, e.g. 3 title rows give

@@ -153,11 +153,9 @@ namespace Dorrinex.App.AddIns.Excel
                         }
                     }
 
-                    // Both the workbook and application references are released here, also when a
-                    // parse failed after Init succeeded.
+                    // The workbook reference is released here, also when a parse failed after Init
+                    // succeeded; the application is the add-in's own and stays in use.
                     Marshal.ReleaseComObject(workbook);
-
-                    Marshal.ReleaseComObject(xlApp);
                 }
                 
             }

@@ -51,15 +51,14 @@ namespace Dorrinex.UI.OfficeManager.Workflow
                 if (pos > 0)
                 {
                     // Everything before and after the first dot must be numeric, so "x.2024" or
-                    // "7.2024.1" throws instead of returning false; a leading dot fails pos > 0
-                    // and returns false.
-                    int monat = Convert.ToInt32(zeitraum.Substring(0, pos));
-                    int jahr = Convert.ToInt32(zeitraum.Substring(pos + 1));
+                    // "7.2024.1" returns false, as does a leading dot (pos > 0).
+                    int monat;
+                    int jahr;
 
-                    if (monat > 0 && jahr > 0)
+                    if (int.TryParse(zeitraum.Substring(0, pos), out monat) && int.TryParse(zeitraum.Substring(pos + 1), out jahr)
+                        && monat > 0 && monat <= 12 && jahr > 0 && jahr <= DateTime.MaxValue.Year)
                     {
-                        // Years are taken as typed, so "7.24" gives year 24, and a month above 12
-                        // throws in the constructor.
+                        // Years are taken as typed, so "7.24" gives year 24.
                         periode = new Periode(jahr, monat);
                         ok = true;
                     }
@@ -151,8 +150,9 @@ namespace Dorrinex.UI.OfficeManager.Workflow
                 // Den Monat aus der Zeichenkette löschen (Das Monat inkl. Trennzeichen)
                 strValue = strValue.Remove(0, pos + 1);
 
-                // Jahr aus der übriggebliebenen string-variablen extrahieren
-                _Jahr = Convert.ToInt32(strValue);
+                // Jahr aus der übriggebliebenen string-variablen extrahieren; leer bleibt es 0
+                if (strValue.Length > 0)
+                    _Jahr = Convert.ToInt32(strValue);
 
                 // Ist das Jahr 2-stellig ?  - evt. Jahrtausendwechsel beachten !
                 if ((_Jahr < 1000) && (_Jahr > 0))   // angabe als JJ statt JJJJ

@@ -109,9 +109,14 @@ namespace Dorrinex.Tests
                 return (bool)validate.Invoke(null, arguments) ? arguments[1].ToString() : null;
             };
             int jahr = DateTime.Now.Year;
-            Assert.Equal(new[] { "03.2026", "03.2024", "07.1996", "03.2026", "05." + jahr, "12." + jahr },
-                new[] { "03.2026", "3.24", "7.96", "032026", "5", "12" }.Select(periode).ToArray());
+            Assert.Equal(new[] { "03.2026", "03.2024", "07.1996", "03.2026", "05." + jahr, "12." + jahr, "07." + jahr },
+                new[] { "03.2026", "3.24", "7.96", "032026", "5", "12", "7." }.Select(periode).ToArray());
             Assert.Equal(new string[] { null, null, null, null }, new[] { "13.2026", "0026", "ab.cd", " " }.Select(periode).ToArray());
+
+            // TryParse answers false where month or year can't be read or make no date.
+            var tryParse = periodeType.GetMethod("TryParse");
+            Assert.Equal(new[] { true, false, false, false }, new[] { "7.2026", "x.2026", "13.2026", "7.2026.1" }
+                .Select(text => (bool)tryParse.Invoke(null, new object[] { text, null })).ToArray());
         }
 
         [Fact]

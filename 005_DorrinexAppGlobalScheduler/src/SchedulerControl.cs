@@ -719,6 +719,18 @@ namespace Dorrinex.App.Global.Scheduler
 
         private void gridControlPropertyValues_EmbeddedNavigator_ButtonClick(object sender, NavigatorButtonClickEventArgs e)
         {
+            if (!_bo.Locked)
+            {
+                // The values change under the lock; if another user holds it, the click is
+                // dropped. Its first taking reloads the jobs and selects their first property,
+                // so the property clicked is selected again.
+                string clickedProperty = GetSelectedPropertyName();
+                e.Handled = !Lock();
+                if (e.Handled || clickedProperty.Length == 0)
+                    return;
+                gridViewPropertyNames.FocusedRowHandle = gridViewPropertyNames.GetRowHandle(Array.IndexOf((string[])gridPropertyNames.DataSource, clickedProperty));
+            }
+
             if (e.Button.ButtonType.Equals(NavigatorButtonType.Append))
             {
                 string selectedProperty = GetSelectedPropertyName();

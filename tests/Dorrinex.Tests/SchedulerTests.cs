@@ -194,13 +194,8 @@ namespace Dorrinex.Tests
                 GridView names = SchedulerServiceFixture.Grid(view, "gridPropertyNames");
                 Assert.Equal(new object[] { "Zielordner", "Mandanten" }, new[] { names.GetRow(0), names.GetRow(1) });
 
-                // "Zielordner" takes one value, typed into the new value row once the view holds
-                // the lock.
-                SchedulerServiceFixture.Edit(view, "gridControlSchedule", 0, "ReccuringCount", "2");
-                SchedulerServiceFixture.Edit(view, "gridControlPropertyValues", NewItemRow, "Value", "/srv/sicherung");
-                SchedulerServiceFixture.Edit(view, "gridControlPropertyValues", NewItemRow, "Value", "/srv/zweite");
-
-                // "Mandanten" takes what its editor, the client picker, returns.
+                // "Mandanten" takes what its editor, the client picker, returns, also when the view
+                // takes the lock with that click.
                 DataGridView nameGrid = TestHost.Find<DataGridView>(view.Controls.Find("gridPropertyNames", true)[0]);
                 nameGrid.CurrentCell = nameGrid[0, 1];
                 using (new WhenShown(f => f.GetType().FullName == "Dorrinex.CLI.ZmisTool.MandantSelectForm", f =>
@@ -218,6 +213,12 @@ namespace Dorrinex.Tests
                         Application.DoEvents();
                     }
                 }
+
+                // "Zielordner" takes one value, typed into the new value row once the view holds
+                // the lock.
+                nameGrid.CurrentCell = nameGrid[0, 0];
+                SchedulerServiceFixture.Edit(view, "gridControlPropertyValues", NewItemRow, "Value", "/srv/sicherung");
+                SchedulerServiceFixture.Edit(view, "gridControlPropertyValues", NewItemRow, "Value", "/srv/zweite");
                 SchedulerServiceFixture.Click(view, "barButtonItemSave");
                 var properties = _scheduler.Stored().Single().Properties;
                 Assert.Equal(new[] { "/srv/sicherung" }, properties["Zielordner"].Select(v => v.Value));
@@ -309,6 +310,10 @@ namespace Dorrinex.Tests
             {
                 DataGridView grid = TestHost.Find<DataGridView>(view.Controls.Find("gridControlSchedule", true)[0]);
                 Assert.Equal("Fehlgeschlagen", grid.Rows[1].Cells["colItemState"].FormattedValue);
+
+                // Activated before the view holds the lock, the job the lock's reload shows is reset.
+                SchedulerServiceFixture.Click(view, "barButtonActivate");
+                Assert.True(SchedulerServiceFixture.Rows(view).Single().NextExecution <= DateTime.Now.AddDays(1));
 
                 SchedulerServiceFixture.Click(view, "barButtonDeactivate");
                 ScheduleItem shown = SchedulerServiceFixture.Rows(view).Single();
